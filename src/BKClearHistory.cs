@@ -6,7 +6,6 @@ using System.Text;
 using System.Linq;
 using System.Security.AccessControl;
 using System.Windows.Forms;
-using DBToolsLib;
 using Newtonsoft.Json;
 using LansaTra.Helpers;
 

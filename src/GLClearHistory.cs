@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using DBToolsLib;
-using LansaTra.Helpers.ExtensionMethods;
 using Helper = LansaTra.Helpers.Helper;
 
 namespace LansaTra.FastClearHistory {

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Xml.Xsl;
 using LansaTra.AccpacAPI;
-using LansaTra.AccpacAPI.Models;
 using LansaTra.DBToolsLib;
 
 namespace LansaTra.FastClearHistory

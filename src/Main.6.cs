@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using AccpacCOMAPI;
-using DBToolsLib;
 using System;
 using LansaTra.AccpacAPI;
 using LansaTra.FastClearHistory.Properties;

@@ -6,8 +6,6 @@ using Microsoft.Win32;
 using System.Globalization;
 
 using LansaTra.AccpacAPI;
-using DBTools;
-using LansaTra.XML;
 using LansaTra.FastClearHistory.Properties;
 using LansaTra.Helpers;
 

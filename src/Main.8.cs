@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
-using DBToolsLib;
 using Newtonsoft.Json;
 using LansaTra.AccpacAPI;
 using LansaTra.FastClearHistory.Properties;
@@ -18,81 +17,6 @@ namespace LansaTra.FastClearHistory
 {
 	public partial class Main : Form
 	{
-		IContainer components = null;
-        private Label lblAPDeletedAndPostedBatchesThroughBatchNumber;
-        private Label lblAPPrintedPostingJournalsThroughPostingSequence;
-        private Label lblAPPostingErrorsThroughPostingSequence;
-        private CheckBox chkAPDeletedAndPostedBatchesAdjustments;
-        private CheckBox chkAPDeletedAndPostedBatchesPayments;
-        private CheckBox chkAPDeletedAndPostedBatchesInvoices;
-        private CheckBox chkAPPostingErrorsAdjustments;
-        private CheckBox chkAPPostingErrorsPayments;
-        private CheckBox chkAPPostingErrorsInvoices;
-        private CheckBox chkAPPrintedPostingJournalsRevaluation;
-        private CheckBox chkAPPrintedPostingJournalsAdjustments;
-        private CheckBox chkAPPrintedPostingJournalsPayments;
-        private CheckBox chkAPPrintedPostingJournalsInvoices;
-        private CheckBox chkAPDeletedAndPostedBatches;
-        private CheckBox chkAPPostingErrors;
-        private CheckBox chkAPPrintedPostingJournals;
-        private TextBox tbGLDeletedAndPostedBatchesThrough;
-        private TextBox tbGLPrintedPostingJournalsThrough;
-        private CheckBox chkGLDeletedAndPostedBatches;
-        private CheckBox chkGLPrintedPostingJournals;
-        private CheckBox chkGLIncludeUnprintedPostingJournals;
-        private CheckBox chkBKTransferPostingJournalsIncludeUnprinted;
-        private TextBox tbBKTransferPostingJournalsThrough;
-        private CheckBox chkBKTransferPostingJournals;
-        private CheckBox chkBKReconciliationPostingJournalsIncludeUnprinted;
-        private TextBox tbBKReconciliationPostingJournalsThrough;
-        private CheckBox chkBKReconciliationPostingJournals;
-        private CheckBox chkBKEntriesPostingJournalsIncludeUnprinted;
-        private TextBox tbBKEntriesPostingJournalsThrough;
-        private CheckBox chkBKEntriesPostingJournals;
-        private TextBox tbBKEntriesThrough;
-        private CheckBox chkBKEntries;
-        private DateTimePicker dtBKTransactionsThrough;
-        private TextBox tbBKTransactionsToBank;
-        private TextBox tbBKTransactionsFromBank;
-        private CheckBox chkBKTransactions;
-        private ComboBox cboTXClearByPeriod;
-        private DateTimePicker dtTXThroughDocumentDate;
-        private TextBox tbTXTaxTrackingInformationToAuthority;
-        private TextBox tbTXTaxTackingInformationFromAuthority;
-        private Label lblTXThroughDocumentDate;
-        private Label lblTXThroughDocumentYear;
-        private TextBox tbTXThroughDocumentPeriod;
-        private TextBox tbTXThroughDocumentYear;
-        private DateTimePicker dtXQThroughChangeLogDate;
-        private DateTimePicker dtXQThroughOpportunityDate;
-        private DateTimePicker dtXQThroughDeletedRecordsDate;
-        private DateTimePicker dtXQThroughCaseDate;
-        private DateTimePicker dtXQThroughTaskDate;
-        private DateTimePicker dtXQThroughDisputedInvoiceDate;
-        private CheckBox chkXQInvoicesClosed;
-        private DateTimePicker dtXQThroughTrackedInvoiceDate;
-        private DateTimePicker dtXQThroughOverdueInvoiceDate;
-        private CheckBox chkXQClearTrackedInvoices;
-        private CheckBox chkXQClearOverdueInvoices;
-        private CheckBox chkXQClearDisputedInvoices;
-        private DateTimePicker dtXQThroughPromisedPaymentDate;
-        private DateTimePicker dtXQThroughPaymentDueAlerts;
-        private CheckBox chkXQClearPaymentDueAlerts;
-        private CheckBox chkXQClearOverduePaymentReminders;
-        private DateTimePicker dtXQThroughOverduePaymentReminders;
-        private CheckBox chkXQPaymentReminders;
-        private CheckBox chkTXClearPurchases;
-        private CheckBox chkTXClearSales;
-        private Label lblBKEntriesThrough;
-        private Label lblBKTransferPostingJournalsThrough;
-        private Label lblBKReconciliationPostingJournalsThrough;
-        private Label lblBKEntriesPostingJournalsThrough;
-        private Label lblTXThroughDocumentPeriod;
-        /// <summary>
-        /// Every range-display click handler dereferences this without a null check, so it must be
-        /// set before those buttons can be clicked.
-        /// </summary>
-        private Company _company;
 
         #region AP.
 

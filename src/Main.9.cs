@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DBTools;
 using System.Data.SqlClient;
 using System.Security.Policy;
 using System.Security.Permissions;
-using LansaTra.SAHistoryClear.Util;
 using Microsoft.Win32;
 using System.IO.Compression;
-using Util.Interop;
 
 namespace LansaTra.FastClearHistory
 {

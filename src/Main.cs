@@ -5,9 +5,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-using Accpac.Advantage;
 
-using LansaTra.FastClearHistory.Enums;
 using LansaTra.Helpers;
 using LansaTra.Helpers.License;
 

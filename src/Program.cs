@@ -1,4 +1,3 @@
-using LansaTra.SAHistoryClear.Util;
 using System;
 using System.Windows.Forms;
 
