@@ -6,11 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.IO;
 using LansaTra.FastClearHistory;
-using LansaTra.Controls;
 using LansaTra.Helpers;
-using LansaTra.SQLCommon;
-using LansaTra.DBTools;
-using LansaTra.DBTools.DBModel;
 using System.Collections.Generic;
 
 
