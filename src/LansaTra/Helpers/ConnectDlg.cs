@@ -62,7 +62,7 @@ namespace LansaTra.Helpers
             chkRememberPassword.Location = new System.Drawing.Point(110, 105);
             Controls.Add(chkRememberPassword);
             AddRow(4, "Database:", cbDatabase);
-            cbDatabase.DropDown += cbDatabase_DropDown;
+            cbDatabase.Enter += cbDatabase_Enter;
 
             var btnOK = new Button { Text = "OK", Location = new System.Drawing.Point(184, 172) };
             var btnCancel = new Button { Text = "Cancel", Location = new System.Drawing.Point(270, 172), DialogResult = DialogResult.Cancel };
@@ -96,9 +96,11 @@ namespace LansaTra.Helpers
         }
 
         /// <summary>
-        /// The list is read from the server each time it is opened, with the values entered now.
+        /// The list is read from the server, with the values entered now, each time the box is
+        /// entered. Mono sizes the list before raising DropDown, so filling it there would show
+        /// an empty list.
         /// </summary>
-        private void cbDatabase_DropDown(object sender, EventArgs e)
+        private void cbDatabase_Enter(object sender, EventArgs e)
         {
             string text = cbDatabase.Text;
             cbDatabase.Items.Clear();
