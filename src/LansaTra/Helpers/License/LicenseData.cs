@@ -58,11 +58,28 @@ namespace LansaTra.Helpers.License
         /// </summary>
         public bool Activated()
         {
-            return VerifiedExpiry().HasValue;
+            byte[] key = DecodeBase32(NormalizedKey);
+            DateTime? expiry = CarriedExpiry(key);
+            if (!expiry.HasValue) return false;
+
+            string message = string.Join("\n", _productCode, (ClientID ?? string.Empty).Trim(), (Licensee ?? string.Empty).Trim(),
+                expiry.Value.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+            byte[] signature = new byte[SignatureLength];
+            Array.Copy(key, 4, signature, 0, SignatureLength);
+
+            using (RSA rsa = RSA.Create())
+            {
+                rsa.ImportParameters(new RSAParameters
+                {
+                    Modulus = Convert.FromBase64String(PublicModulus),
+                    Exponent = Convert.FromBase64String(PublicExponent)
+                });
+                return rsa.VerifyData(Encoding.UTF8.GetBytes(message), signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            }
         }
 
         /// <summary>
-        /// True when the licence is not activated or its expiry date falls before today plus
+        /// True when the key carries no expiry date or its expiry date falls before today plus
         /// days: Expired(0) means the last valid day has passed.
         /// </summary>
         public bool Expired(int days)
@@ -72,11 +89,11 @@ namespace LansaTra.Helpers.License
 
         /// <summary>
         /// As Expired(days); daysToExpire is the number of days from today to the expiry date
-        /// (0 when it expires today, or when the licence is not activated).
+        /// (0 when it expires today, or when the key carries no expiry date).
         /// </summary>
         public bool Expired(int days, out int daysToExpire)
         {
-            DateTime? expiry = VerifiedExpiry();
+            DateTime? expiry = CarriedExpiry(DecodeBase32(NormalizedKey));
             if (!expiry.HasValue)
             {
                 daysToExpire = 0;
@@ -99,37 +116,21 @@ namespace LansaTra.Helpers.License
             }
         }
 
-        private DateTime? VerifiedExpiry()
+        /// <summary>
+        /// The expiry date in the first four bytes of a key of the right length, whether or not
+        /// its signature verifies.
+        /// </summary>
+        private static DateTime? CarriedExpiry(byte[] key)
         {
-            byte[] key = DecodeBase32(NormalizedKey);
             if (key == null || key.Length != 4 + SignatureLength) return null;
-
-            DateTime expiry;
             try
             {
-                expiry = new DateTime(key[0] << 8 | key[1], key[2], key[3]);
+                return new DateTime(key[0] << 8 | key[1], key[2], key[3]);
             }
             catch (ArgumentOutOfRangeException)
             {
                 return null;
             }
-
-            string message = string.Join("\n", _productCode, (ClientID ?? string.Empty).Trim(), (Licensee ?? string.Empty).Trim(),
-                expiry.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
-            byte[] signature = new byte[SignatureLength];
-            Array.Copy(key, 4, signature, 0, SignatureLength);
-
-            using (RSA rsa = RSA.Create())
-            {
-                rsa.ImportParameters(new RSAParameters
-                {
-                    Modulus = Convert.FromBase64String(PublicModulus),
-                    Exponent = Convert.FromBase64String(PublicExponent)
-                });
-                if (!rsa.VerifyData(Encoding.UTF8.GetBytes(message), signature, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1))
-                    return null;
-            }
-            return expiry;
         }
 
         /// <summary>
