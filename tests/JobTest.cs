@@ -114,9 +114,9 @@ namespace FastClearHistory.Tests
             }
         }
 
-        private static void Psql(string sql)
+        internal static void Psql(string sql)
         {
-            var start = new ProcessStartInfo("psql", string.Format("-h {0} -U {1} -d postgres -v ON_ERROR_STOP=1 -c \"{2}\"", Server, Login, sql.Replace("\"", "\\\"")))
+            var start = new ProcessStartInfo("psql", string.Format("-h {0} -U {1} -q -d postgres -v ON_ERROR_STOP=1 -c \"{2}\"", Server, Login, sql.Replace("\"", "\\\"")))
             {
                 UseShellExecute = false,
                 RedirectStandardError = true
