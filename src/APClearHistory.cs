@@ -649,6 +649,7 @@ namespace LansaTra.FastClearHistory
         {
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
+            var origTotal = TotalRecordsCleared;
             numRecords = 0;
 
             try
@@ -694,6 +695,8 @@ namespace LansaTra.FastClearHistory
                 tempRecordsDeleted = comm.LogExecuteNonQuery();
                 _log.AppendLine(string.Format("Number of AP Fully Paid Documents cleared from APPYM:   {0}",
                     tempRecordsDeleted));
+                numRecords += tempRecordsDeleted;
+                TotalRecordsCleared += tempRecordsDeleted;
 
                 // APTRK links to payments by batch and entry (CNTITEM to CNTENTRY) as well as by
                 // bank, vendor, remit and serial.
@@ -774,6 +777,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = origTotal;
                     // The finally block resets the indent to origIndent, so this only affects the
                     // rollback line.
                     _log.Indent--;
@@ -842,6 +846,7 @@ namespace LansaTra.FastClearHistory
         {
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
+            var origTotal = TotalRecordsCleared;
 
             try
             {
@@ -888,6 +893,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP MISCELLANEOUS PAYMENT DOCUMENTS CLEARED");
                 }
@@ -1031,6 +1037,7 @@ namespace LansaTra.FastClearHistory
         {
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
+            var origTotal = TotalRecordsCleared;
             numRecords = 0;
 
             try
@@ -1068,7 +1075,7 @@ namespace LansaTra.FastClearHistory
                 numRecords += recordsDeleted;
                 // Only APPJS rows count as headers. numRecords also includes the detail rows.
                 TotalHeadersCleared += recordsDeleted;
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += recordsDeleted;
 
                 _meter.setMessage("Committing changes...");
                 transaction.Commit();
@@ -1082,6 +1089,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP '" + sBatchType + "' POSTING JOURNALS CLEARED THROUGH POSTING SEQUENCE " + sThroughPostingSequence);
                 }
@@ -1414,6 +1422,7 @@ namespace LansaTra.FastClearHistory
             _meter.setMessage(s + "...");
             _log.Indent++;
             SqlTransaction transaction = null;
+            var origTotal = TotalRecordsCleared;
 
             try
             {
@@ -1445,7 +1454,7 @@ namespace LansaTra.FastClearHistory
                 numRecords += recordsDeleted;
                 TotalHeadersCleared += recordsDeleted;
 
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += recordsDeleted;
 
                 _meter.setMessage("Committing changes...");
                 transaction.Commit();
@@ -1462,6 +1471,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP INVOICE DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }
@@ -1495,6 +1505,7 @@ namespace LansaTra.FastClearHistory
         {
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
+            var origTotal = TotalRecordsCleared;
             _log.Indent++;
             numRecords = 0;
 
@@ -1531,7 +1542,7 @@ namespace LansaTra.FastClearHistory
                 numRecords += recordsDeleted;
                 TotalHeadersCleared += recordsDeleted;
 
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += recordsDeleted;
 
                 _meter.setMessage("Committing changes...");
                 transaction.Commit();
@@ -1545,6 +1556,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP '" + sPaymentCode + "' DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }

@@ -972,6 +972,7 @@ namespace LansaTra.FastClearHistory
         {
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
+            int iSaveTotal = TotalRecordsCleared;
             numRecords = 0;
             try
             {
@@ -1190,6 +1191,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR FULLY PAID DOCUMENTS CLEARED");
                 }
@@ -1247,6 +1249,7 @@ namespace LansaTra.FastClearHistory
             // Create a transaction and remove all records
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
+            int iSaveTotal = TotalRecordsCleared;
             try
             {
                 transaction = _conn.BeginTransaction();
@@ -1300,6 +1303,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR MISCELLANEOUS RECEIPT DOCUMENTS CLEARED");
                 }
@@ -1455,6 +1459,7 @@ namespace LansaTra.FastClearHistory
         {
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
+            int iSaveTotal = TotalRecordsCleared;
             numRecords = 0;
             try
             {
@@ -1488,7 +1493,7 @@ namespace LansaTra.FastClearHistory
                 int iValue = cmd.LogExecuteNonQuery();
                 numRecords += iValue;
                 TotalHeadersCleared += iValue;
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += iValue;
 
                 // Commit
                 _meter.setMessage("Committing changes...");
@@ -1502,6 +1507,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR '" + sBatchType +"' POSTING JOURNALS CLEARED THROUGH POSTING SEQUENCE " + sThroughPostingSequence);
                 }
@@ -1994,6 +2000,8 @@ namespace LansaTra.FastClearHistory
             _log.Indent++;
 
             SqlTransaction transaction = null;
+
+            int iSaveTotal = TotalRecordsCleared;
             try
             {
                 if (!Helper.IsValidNumber(sThroughBatch))
@@ -2025,7 +2033,7 @@ namespace LansaTra.FastClearHistory
                 int iValue = cmd.LogExecuteNonQuery();
                 numRecords += iValue;
                 TotalHeadersCleared += iValue;
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += iValue;
 
                 // Commit 
                 _meter.setMessage("Committing changes...");
@@ -2044,6 +2052,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR INVOICE DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }
@@ -2091,6 +2100,7 @@ namespace LansaTra.FastClearHistory
         {
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
+            int iSaveTotal = TotalRecordsCleared;
             _log.Indent++;
             numRecords = 0;
 
@@ -2127,7 +2137,7 @@ namespace LansaTra.FastClearHistory
                 numRecords = (cmd.LogExecuteNonQuery());
                 iValue += numRecords;
                 TotalHeadersCleared += numRecords;
-                TotalRecordsCleared += iValue;
+                TotalRecordsCleared += numRecords;
 
                 // Commit 
                 _meter.setMessage("Committing changes...");
@@ -2141,6 +2151,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR '" + sPaymentCode + "' DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }
@@ -2197,6 +2208,8 @@ namespace LansaTra.FastClearHistory
             _log.Indent++;
 
             SqlTransaction transaction = null;
+
+            int iSaveTotal = TotalRecordsCleared;
             try
             {
                 if (!Helper.IsValidNumber(sThroughBatch))
@@ -2223,7 +2236,7 @@ namespace LansaTra.FastClearHistory
                 int iValue = cmd.LogExecuteNonQuery();
                 numRecords += iValue;
                 TotalHeadersCleared += iValue;
-                TotalRecordsCleared += numRecords;
+                TotalRecordsCleared += iValue;
 
                 // Commit 
                 _meter.setMessage("Committing changes...");
@@ -2239,6 +2252,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR REFUND DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }

@@ -400,6 +400,8 @@ namespace LansaTra.FastClearHistory
 
             // 1099 cprs
             chkAP1099CPRSDataThrough.Checked = false;
+            tbAP1099CPRSFromVendor.Text = string.Empty;
+            tbAP1099CPRSToVendor.Text = string.Empty.PadRight(tbAP1099CPRSToVendor.MaxLength, 'Z');
             // Year is padded to 4 digits and month to 2, e.g. March gives "03".
             tbAP1099CPRSThroughYear.Text = dtNow.Year.ToString().PadLeft(4, '0');
             tbAP1099CPRSThroughPeriod.Text = dtNow.Month.ToString().PadLeft(2, '0');
@@ -493,8 +495,6 @@ namespace LansaTra.FastClearHistory
 
             // statement data
             chkARStatementDataThrough.Checked = false;
-            tbAP1099CPRSFromVendor.Text = string.Empty;
-            tbAP1099CPRSToVendor.Text = string.Empty.PadRight(tbAP1099CPRSToVendor.MaxLength, 'Z');
 
         }
 
