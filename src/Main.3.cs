@@ -343,7 +343,7 @@ namespace LansaTra.FastClearHistory
             {
                 if (!tabApps.TabPages.ContainsKey("tabPagePO"))
                     return false;
-                return chkPOClearTransactionHistory.Checked || chkPOClearPurchaseHistory.Checked || chkPOClearPurchaseStatistics.Checked || chkPOClearPayablesClearingAudit.Checked || chkPOClearPostingJournals.Checked;
+                return chkPOClearTransactionHistory.Checked || chkPOClearPurchaseHistory.Checked || chkPOClearPurchaseStatistics.Checked || chkPOClearPayablesClearingAudit.Checked || chkPOClearPostingJournals.Checked || chkPOClearItemTransactionHistory.Checked;
             }
         }
         bool ClearARHistory
