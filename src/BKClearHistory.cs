@@ -453,7 +453,7 @@ namespace LansaTra.FastClearHistory
 			const int POSTING_REJECTED = 2;
 			const int POSTING_COMPLETED = 3;
 			var logIndent = _log.Indent;
-			var sStart = $"Clear BK {sJournal} Posting Journal through posting sequence {sThroughPostingSequence} to {dFromPostingSequence}";
+			var sStart = $"Clear BK {sJournal} Posting Journal through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}";
 			_log.AppendLine(sStart);
 			_meter.setMessage(sStart + "...");
 			_log.Indent++;

@@ -51,24 +51,8 @@ namespace FastClearHistory.Tests
         /// <summary>Clicks Clear History and tells whether the confirmation showed its trigger warning.</summary>
         private bool ClickClearHistoryWarnsOfTriggers()
         {
-            var answerer = (Timer)typeof(JobTest).GetField("_answerer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(this);
-            var answer = typeof(JobTest).GetMethod("AnswerDialogs", BindingFlags.Instance | BindingFlags.NonPublic);
-            var label = typeof(ConfirmDialog).GetField("lblTriggers", BindingFlags.Instance | BindingFlags.NonPublic);
-            var warned = false;
-            answerer.Stop();
-            using (var watcher = new Timer { Interval = 50 })
-            {
-                watcher.Tick += (s, e) =>
-                {
-                    foreach (var dialog in Application.OpenForms.OfType<ConfirmDialog>())
-                        warned |= ((Label)label.GetValue(dialog)).Visible;
-                    answer.Invoke(this, null);
-                };
-                watcher.Start();
-                ClickClearHistory();
-            }
-            answerer.Start();
-            return warned;
+            ClickClearHistory();
+            return Messages.Contains("ConfirmDialog (triggers)");
         }
 
         private void RunXQ(string option, string picker)
@@ -349,6 +333,7 @@ namespace FastClearHistory.Tests
             Assert.Contains($"Number of Companies deleted records cleared through {Through}: 5", LogText);
             Assert.Contains($"Number of Communications deleted records cleared through {Through}: 3", LogText);
             Assert.Contains($"Number of Users deleted records cleared through {Through}: 4", LogText);
+            Assert.DoesNotContain("ERROR", LogText);
         }
 
         [Fact]

@@ -102,16 +102,20 @@ namespace FastClearHistory.Tests
                 var confirm = form as ConfirmDialog;
                 if (confirm != null)
                 {
-                    Messages.Add("ConfirmDialog");
-                    var fields = typeof(ConfirmDialog).GetField("tbYES", BindingFlags.Instance | BindingFlags.NonPublic);
-                    ((TextBox)fields.GetValue(confirm)).Text = "YES";
-                    ((Button)typeof(ConfirmDialog).GetField("btnOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(confirm)).PerformClick();
+                    Messages.Add(Field<Label>(confirm, "lblTriggers").Visible ? "ConfirmDialog (triggers)" : "ConfirmDialog");
+                    Field<TextBox>(confirm, "tbYES").Text = "YES";
+                    Field<Button>(confirm, "btnOK").PerformClick();
                     continue;
                 }
                 var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 Messages.Add(text != null ? (string)text.GetValue(form) : form.Text);
                 form.DialogResult = DialogResult.No;
             }
+        }
+
+        private static T Field<T>(ConfirmDialog dialog, string name)
+        {
+            return (T)typeof(ConfirmDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
         }
 
         internal static void Psql(string sql)
