@@ -47,15 +47,19 @@ namespace FastClearHistory.Tests
 
         /// <summary>
         /// Clears twice: the first run's summary counts exactly the rows deleted, the second run
-        /// finds nothing left to delete.
+        /// finds nothing left to delete and adds to the same log.
         /// </summary>
         private void RunTwice(int deleted)
         {
+            int runs = LogText.Split(new[] { new string('=', 80) }, StringSplitOptions.None).Length - 1;
             ClickClearHistory();
             Assert.Equal("ConfirmDialog", Messages.First());
             Assert.EndsWith(string.Format("A total of {0} records were deleted.", deleted), Messages.Last());
             ClickClearHistory();
             Assert.EndsWith("No records were deleted.", Messages.Last());
+            // Every run of the day goes into one log file, each under its own separator line.
+            string log = System.IO.File.ReadAllText(Assert.Single(System.IO.Directory.GetFiles(LogFolder)));
+            Assert.Equal(runs + 3, log.Split(new[] { new string('=', 80) }, StringSplitOptions.None).Length);
         }
 
         private void Raise(Control control, string method, EventArgs e)
