@@ -35,16 +35,6 @@ namespace FastClearHistory.Tests
             }
         }
 
-        private void Exec(string sql)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>
         /// Clears twice: the first run's summary counts exactly the rows deleted, the second run
         /// finds nothing left to delete and adds to the same log.

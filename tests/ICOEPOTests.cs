@@ -39,16 +39,6 @@ namespace FastClearHistory.Tests
             Assert.Equal(n, Rows(table + " WHERE " + where));
         }
 
-        private void Exec(string sql)
-        {
-            using (var connection = new SqlConnection(ConnectionString))
-            using (var command = new SqlCommand(sql, connection))
-            {
-                connection.Open();
-                command.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>Loads the company again, as choosing the database does.</summary>
         private void Reload()
         {

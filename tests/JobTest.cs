@@ -94,6 +94,16 @@ namespace FastClearHistory.Tests
             }
         }
 
+        protected void Exec(string sql)
+        {
+            using (var connection = new SqlConnection(ConnectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
         private void AnswerDialogs()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
