@@ -408,6 +408,7 @@ namespace LansaTra.FastClearHistory
 				cmd.Parameters.AddWithValue("@fromsequence", 1);
 				cmd.Parameters.AddWithValue("@tosequence", Convert.ToInt32(sThroughSequence));
 				var intTotalRefresh = cmd.LogExecuteNonQuery();
+				TotalRecordsCleared += intTotalRefresh;
 				_log.AppendLine($"Number of BK Entries cleared from BKENTD through entry {dFromSequence} to {sThroughSequence}:  {intTotalRefresh}");
 
 				_meter.setMessage(sStart + " from table BKENTH...");

@@ -163,7 +163,7 @@ namespace LansaTra.FastClearHistory
                 tableNames.Add("ICREED");
                 tableNames.Add("ICREEDO");
                 tableNames.Add("ICREEDL");
-                tableNames.Add("ICREEDL");
+                tableNames.Add("ICREEDS");
 
                 foreach (string tableName in tableNames)
                 {
@@ -2217,7 +2217,7 @@ namespace LansaTra.FastClearHistory
                 // transactions
                 List<string> tt = new List<string>
                 {
-                    "ICREEH", "ICREEHO", "ICREED", "ICREEDO", "ICREEDL", "ICREEDL",
+                    "ICREEH", "ICREEHO", "ICREED", "ICREEDO", "ICREEDL", "ICREEDS",
                     "ICSHEH", "ICSHEHO", "ICSHED", "ICSHEDO", "ICSHEDL", "ICSHEDS",
                     "ICTREH", "ICTREHO", "ICTRED", "ICTREDO", "ICTREDL", "ICTREDS", "ICTRIH", "ICTRID", "ICTRIDL", "ICTRIDS", "ICTRIR",
                     "ICADEH", "ICADEHO", "ICADED", "ICADEDO", "ICADEDL", "ICADEDS",

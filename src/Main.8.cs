@@ -223,7 +223,7 @@ namespace LansaTra.FastClearHistory
             // The warning appears every time the box turns checked, including when the change is
             // made in code. Unchecking it shows nothing.
             if (chkGLDeletedAndPostedBatches.Checked)
-                MessageBox.Show(this, string.Format(Resources.MSG_GL_DELETE_BATCHES_WARNING, tbGLDeletedAndPostedBatchesThrough.Text), Resources.MSG_TITLE_WARNING,
+                MessageBox.Show(this, Resources.MSG_GL_DELETE_BATCHES_WARNING, Resources.MSG_TITLE_WARNING,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 

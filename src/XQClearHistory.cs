@@ -413,9 +413,10 @@ namespace LansaTra.FastClearHistory
 
                 ct += ExecuteQuery(command);
                 // Rows removed from a detail table can in turn orphan rows that point to it, so
-                // foreign keys and links are followed one level down.
+                // its foreign keys, links and own detail tables are followed one level down.
                 ct += ClearForeignKeyTables(sDetail, transaction);
                 ct += ClearEntityLinks(sDetail, transaction);
+                ct += DeleteEntityDetails(sDetail, transaction);
             }
 
             return ct;

@@ -94,7 +94,7 @@ namespace FastClearHistory.Tests
         public void GLDeletedAndPostedBatches_ClearPostedAndDeletedThroughTheBatch_WithoutTriggerWarning()
         {
             Check("chkGLDeletedAndPostedBatches");
-            Assert.Contains(Messages, m => m.Contains("batches through 000042?"));
+            Assert.Contains(Messages, m => m.StartsWith("WARNING! Are you sure you want to delete all posted General Ledger batches"));
             Assert.False(ClickClearHistoryWarnsOfTriggers());
 
             Assert.Equal("000012 000050", Keys("GLBCTL", "BATCHID"));
@@ -131,6 +131,7 @@ namespace FastClearHistory.Tests
             Assert.Equal("2 8", Keys("BKENTD", "SEQUENCENO"));
             Assert.Contains("Number of BK Entries cleared from BKENTD through entry 5 to 6:  3", LogText);
             Assert.Contains("Number of BK Entries cleared from BKENTH through entry 5 to 6:  2", LogText);
+            Assert.EndsWith("A total of 5 records were deleted.", Messages.Last());
         }
 
         [Fact]
@@ -302,10 +303,10 @@ namespace FastClearHistory.Tests
             Date("dtXQThroughOverduePaymentReminders", Cutoff);
             ClickClearHistory();
 
-            Assert.Equal("2 2 2 2", string.Join(" ", Keys("XQOPRAH"), Keys("XQOPRAD"), Keys("XQNAOPAH"), Keys("XQNAOPAC")));
+            Assert.Equal("2 2 2 2 2", string.Join(" ", Keys("XQOPRAH"), Keys("XQOPRAD"), Keys("XQNAOPAH"), Keys("XQNAOPAC"), Keys("XQNAOPAD")));
             Assert.Equal("1 2", Keys("XQPDAAH"));
             Assert.Contains($"Number of Overdue Payment Reminder Audit Header records cleared through {Through}: 2", LogText);
-            Assert.Contains($"Number of National Account Overdue Payment Reminder Audit Header records cleared through {Through}: 2", LogText);
+            Assert.Contains($"Number of National Account Overdue Payment Reminder Audit Header records cleared through {Through}: 3", LogText);
         }
 
         [Fact]

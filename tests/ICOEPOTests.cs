@@ -116,6 +116,7 @@ namespace FastClearHistory.Tests
             Kept("ICREEH", "SEQUENCENO <> 1", 3);
             Kept("ICREED", "SEQUENCENO = 3", 1);
             Kept("ICREEDL", "SEQUENCENO = 3", 1);
+            Kept("ICREEDS", "SEQUENCENO = 3", 1);
             Kept("ICSHEH", "SEQUENCENO IN (2, 4)", 2);
             Kept("ICSHED", "SEQUENCENO IN (2, 4)", 2);
             Kept("ICTRIH", "DOCNUM = 'TR2'", 1);

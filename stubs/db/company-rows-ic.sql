@@ -43,6 +43,7 @@ INSERT INTO icreeh (sequenceno, docuniq, deleted, status, recpdate) VALUES
 INSERT INTO icrcph (docuniq) VALUES (14);
 INSERT INTO icreed (sequenceno) VALUES (1), (1), (3);
 INSERT INTO icreedl (sequenceno) VALUES (1), (3);
+INSERT INTO icreeds (sequenceno) VALUES (1), (3);
 -- Shipments: 1 old; 2 newer; 3 deleted with STATUS 20 (cleared whatever its date); 4 undated.
 INSERT INTO icsheh (sequenceno, deleted, status, transdate) VALUES
   (1, 0, 20, 20230301), (2, 0, 20, 20240301), (3, 1, 20, 20240301), (4, 0, 1, 0);

@@ -44,6 +44,7 @@ INSERT INTO xqoprah (id, dateproc) VALUES (1, 20240101), (2, 20240501);
 INSERT INTO xqoprad (id) VALUES (1), (2);
 INSERT INTO xqnaopah (id, dateproc) VALUES (1, 20240101), (2, 20240501);
 INSERT INTO xqnaopac (id) VALUES (1), (2);
+INSERT INTO xqnaopad (id) VALUES (1), (2);
 INSERT INTO xqpdaah (id, dateproc) VALUES (1, 20240101), (2, 20240501);
 INSERT INTO xqpdaad (id) VALUES (1), (2);
 

@@ -652,6 +652,7 @@ CREATE TABLE icrecpd (dayendseq int, transseq numeric(19,0));
 CREATE TABLE icrecph (dayendseq int, transseq numeric(19,0), printed smallint);
 CREATE TABLE icreed (sequenceno numeric(19,0));
 CREATE TABLE icreedl (sequenceno numeric(19,0));
+CREATE TABLE icreeds (sequenceno numeric(19,0));
 CREATE TABLE icreedo (sequenceno numeric(19,0));
 CREATE TABLE icreeh (
   docuniq numeric(19,0),
