@@ -26,7 +26,7 @@ namespace FastClearHistory.Tests
             try
             {
                 Start(folder);
-                Assert.Equal(folder + " 127.0.0.1 sa True", Start(null));
+                Assert.Equal(string.Join(" ", folder, JobTest.Server, JobTest.Login, true), Start(null));
             }
             finally
             {
@@ -71,8 +71,8 @@ namespace FastClearHistory.Tests
                 var folder = (string)AppDomain.CurrentDomain.GetData("logFolder");
                 if (folder != null)
                 {
-                    Field(main, "_serverName").SetValue(main, "127.0.0.1");
-                    Field(main, "_loginID").SetValue(main, "sa");
+                    Field(main, "_serverName").SetValue(main, JobTest.Server);
+                    Field(main, "_loginID").SetValue(main, JobTest.Login);
                     Field(main, "_rememberPassword").SetValue(main, true);
                     Field(main, "_logFolder").SetValue(main, folder);
                 }
