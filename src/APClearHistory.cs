@@ -1038,6 +1038,7 @@ namespace LansaTra.FastClearHistory
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
             var origTotal = TotalRecordsCleared;
+            var origHeaders = TotalHeadersCleared;
             numRecords = 0;
 
             try
@@ -1089,6 +1090,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = origHeaders;
                     TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP '" + sBatchType + "' POSTING JOURNALS CLEARED THROUGH POSTING SEQUENCE " + sThroughPostingSequence);
@@ -1423,6 +1425,7 @@ namespace LansaTra.FastClearHistory
             _log.Indent++;
             SqlTransaction transaction = null;
             var origTotal = TotalRecordsCleared;
+            var origHeaders = TotalHeadersCleared;
 
             try
             {
@@ -1471,6 +1474,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = origHeaders;
                     TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP INVOICE DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
@@ -1506,6 +1510,7 @@ namespace LansaTra.FastClearHistory
             var origIndent = _log.Indent;
             SqlTransaction transaction = null;
             var origTotal = TotalRecordsCleared;
+            var origHeaders = TotalHeadersCleared;
             _log.Indent++;
             numRecords = 0;
 
@@ -1556,6 +1561,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = origHeaders;
                     TotalRecordsCleared = origTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AP '" + sPaymentCode + "' DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);

@@ -90,7 +90,7 @@ namespace LansaTra.FastClearHistory
                 "ARSTCUS", // Customer Statement Controls
                 "ARSTCUSO", // Customer Statement Print Options
                 "ARSTRUN", // Customer Statement Run Controls
-                "ARSTCUS", // Customer Statements
+                "ARSTOBLO", // Customer Statement Documents
                 "ARSTOBL", // Customer Statis Statement Document Details
                 "ARSTOBP", // Customer Statistical Statement Payment Details
                 "ARSTNAT" // Customer Statistical Statement Detail Journal Cross-Reference
@@ -1460,6 +1460,7 @@ namespace LansaTra.FastClearHistory
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
             int iSaveTotal = TotalRecordsCleared;
+            int iSaveHeaders = TotalHeadersCleared;
             numRecords = 0;
             try
             {
@@ -1507,6 +1508,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iSaveHeaders;
                     TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR '" + sBatchType +"' POSTING JOURNALS CLEARED THROUGH POSTING SEQUENCE " + sThroughPostingSequence);
@@ -2002,6 +2004,7 @@ namespace LansaTra.FastClearHistory
             SqlTransaction transaction = null;
 
             int iSaveTotal = TotalRecordsCleared;
+            int iSaveHeaders = TotalHeadersCleared;
             try
             {
                 if (!Helper.IsValidNumber(sThroughBatch))
@@ -2052,6 +2055,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iSaveHeaders;
                     TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR INVOICE DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
@@ -2101,6 +2105,7 @@ namespace LansaTra.FastClearHistory
             int iSaveIndent = _log.Indent;
             SqlTransaction transaction = null;
             int iSaveTotal = TotalRecordsCleared;
+            int iSaveHeaders = TotalHeadersCleared;
             _log.Indent++;
             numRecords = 0;
 
@@ -2151,6 +2156,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iSaveHeaders;
                     TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR '" + sPaymentCode + "' DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
@@ -2210,6 +2216,7 @@ namespace LansaTra.FastClearHistory
             SqlTransaction transaction = null;
 
             int iSaveTotal = TotalRecordsCleared;
+            int iSaveHeaders = TotalHeadersCleared;
             try
             {
                 if (!Helper.IsValidNumber(sThroughBatch))
@@ -2252,6 +2259,7 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iSaveHeaders;
                     TotalRecordsCleared = iSaveTotal;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO AR REFUND DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);

@@ -243,6 +243,8 @@ namespace LansaTra.FastClearHistory
 		public void ClearTransactions(string sFromBank, string sToBank, DateTime dtDateThrough)
 		{
 			var logIndent = _log.Indent;
+			var origHeaders = TotalHeadersCleared;
+			var origRecords = TotalRecordsCleared;
 
 			var sStart = $"Clear BK Transaction between bank '{sFromBank}' and '{sToBank}' through date {dtDateThrough:d}";
 			_log.AppendLine(sStart);
@@ -358,6 +360,8 @@ namespace LansaTra.FastClearHistory
 				{
 					_meter.setMessage("Rolling back changes...");
 					tran.Rollback();
+					TotalHeadersCleared = origHeaders;
+					TotalRecordsCleared = origRecords;
 					// The log indent goes back one level before the rollback notice, so the notice
 					// lines up with the job's start message.
 					_log.Indent--;
@@ -382,6 +386,8 @@ namespace LansaTra.FastClearHistory
 		public void ClearEntries(decimal dFromSequence, string sThroughSequence)
 		{
 			var logIndent = _log.Indent;
+			var origHeaders = TotalHeadersCleared;
+			var origRecords = TotalRecordsCleared;
 			var sStart = $"Clear BK Entries through entry {dFromSequence} to {sThroughSequence}";
 			_log.AppendLine(sStart);
 			_meter.setMessage(sStart + "...");
@@ -431,6 +437,8 @@ namespace LansaTra.FastClearHistory
 				{
 					_meter.setMessage("Rolling back changes...");
 					tran.Rollback();
+					TotalHeadersCleared = origHeaders;
+					TotalRecordsCleared = origRecords;
 					_log.Indent--;
 					_log.AppendLine("TRANSACTION ROLLED BACK - NO BK ENTRIES CLEARED");
 				}
@@ -454,6 +462,8 @@ namespace LansaTra.FastClearHistory
 			const int POSTING_REJECTED = 2;
 			const int POSTING_COMPLETED = 3;
 			var logIndent = _log.Indent;
+			var origHeaders = TotalHeadersCleared;
+			var origRecords = TotalRecordsCleared;
 			var sStart = $"Clear BK {sJournal} Posting Journal through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}";
 			_log.AppendLine(sStart);
 			_meter.setMessage(sStart + "...");
@@ -521,6 +531,8 @@ namespace LansaTra.FastClearHistory
 				{
 					_meter.setMessage("Rolling back changes...");
 					tran.Rollback();
+					TotalHeadersCleared = origHeaders;
+					TotalRecordsCleared = origRecords;
 					_log.Indent--;
 					_log.AppendLine("TRANSACTION ROLLED BACK - NO BK " + sJournal.ToUpper() + " POSTING JOURNALS CLEARED");
 				}

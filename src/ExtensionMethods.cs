@@ -60,13 +60,12 @@ namespace LansaTra.FastClearHistory
 
         /// <summary>
         /// Renders a parameter value as a SQL literal for the debug script. Text and date types are
-        /// quoted, with embedded quotes doubled. A null Value becomes NULL, but DBNull goes through
-        /// the type branches.
+        /// quoted, with embedded quotes doubled. A null or DBNull Value becomes NULL.
         /// </summary>
         public static string ParameterValueForSQL(this SqlParameter param)
         {
             var val = param.Value;
-            if (val == null) return "NULL";
+            if (val == null || val == DBNull.Value) return "NULL";
 
             switch (param.SqlDbType)
             {
@@ -107,9 +106,8 @@ namespace LansaTra.FastClearHistory
                                     sb.Append(Convert.ToInt32(row[i]));
                                     break;
                                 case TypeCode.String:
-                                    // Unlike the scalar branches, string cells here are quoted
-                                    // without doubling embedded quotes.
-                                    sb.Append("'").Append(row[i]).Append("'");
+                                    // As in the scalar branches, embedded quotes are doubled.
+                                    sb.Append("'").Append(row[i].ToString().Replace("'", "''")).Append("'");
                                     break;
                                 case TypeCode.DateTime:
                                     // Times are cut to the minute, so seconds are lost in the
@@ -234,8 +232,10 @@ namespace LansaTra.FastClearHistory
             {
                 // \B before the name matches because the name starts with @, which is not a word
                 // character. \b after it stops @tobank from matching inside a longer name such as
-                // @tobankx. The parameter name is used as a pattern without escaping.
-                commandtext = Regex.Replace(commandtext, @"\B" + param.ParameterName + @"\b", param.ParameterValueForSQL());
+                // @tobankx. The parameter name is used as a pattern without escaping. The value is
+                // put in as it is, not read as a replacement pattern; a table-valued parameter keeps
+                // its name, which the declaration above defines.
+                commandtext = Regex.Replace(commandtext, @"\B" + param.ParameterName + @"\b", m => param.SqlDbType == SqlDbType.Structured ? m.Value : param.ParameterValueForSQL());
             }
             sql.AppendLine(commandtext);
         }
@@ -264,7 +264,7 @@ namespace LansaTra.FastClearHistory
 
             // CommandText is treated as the procedure name and bracketed, so a schema-qualified
             // name like dbo.proc becomes one bracketed identifier.
-            sql.Append("exec [").Append(command.CommandText).AppendLine("]");
+            sql.Append("exec @return_value = [").Append(command.CommandText).AppendLine("]");
             var first = true;
             // add the parameters
             foreach (SqlParameter param in command.Parameters)

@@ -85,8 +85,8 @@ namespace LansaTra.FastClearHistory {
             cmd.Parameters.Clear();
             var iRecordsDeleted = cmd.LogExecuteNonQuery();
 
-            // The totals accumulate across calls on this instance and are not reset by a rollback,
-            // so after a failed run they still include rows that were undone.
+            // The totals accumulate across calls on this instance; the caller's rollback puts them
+            // back to their values before its transaction.
             TotalRecordsCleared = TotalRecordsCleared + iRecordsDeleted;
             return iRecordsDeleted;
         }
@@ -100,6 +100,8 @@ namespace LansaTra.FastClearHistory {
         private bool ClearPostingJournalTables(string sThroughPostingSequence, bool bIncludeUnprinted, out int numRecords) {
             // The log indent is saved so the finally block can restore it whatever path exits.
             var iMainIndent = _log.Indent;
+            var iMainHeaders = TotalHeadersCleared;
+            var iMainRecords = TotalRecordsCleared;
             SqlTransaction transaction = null;
             numRecords = 0;
 
@@ -156,6 +158,8 @@ namespace LansaTra.FastClearHistory {
                 if (transaction != null) {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iMainHeaders;
+                    TotalRecordsCleared = iMainRecords;
                     // The indent is restored in finally anyway; this decrement only affects where
                     // the rollback line is printed.
                     _log.Indent--;
@@ -229,6 +233,8 @@ Accpac ERP 5.6 Data Dictionary - GL Batch Control Master File: GLBCTL.ASC
 
         public void ClearDeletedAndPostedBatches(string sFromBatch, string sThroughBatch) {
             var iMainIndent = _log.Indent;
+            var iMainHeaders = TotalHeadersCleared;
+            var iMainRecords = TotalRecordsCleared;
             var sInformation = "Clear GL Deleted and Posted Batches through batch " + sFromBatch + " to " + sThroughBatch;
 
             _log.AppendLine(sInformation);
@@ -296,6 +302,8 @@ Accpac ERP 5.6 Data Dictionary - GL Batch Control Master File: GLBCTL.ASC
                 if (transaction != null) {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = iMainHeaders;
+                    TotalRecordsCleared = iMainRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO GL DELETED AND POSTED BATCHES CLEARED THROUGH BATCH " + sThroughBatch);
                 }

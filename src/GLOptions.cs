@@ -18,7 +18,7 @@ namespace LansaTra.FastClearHistory
 		public decimal ThroughPostingSequence => (_nextPostingSequence > 1 ? _nextPostingSequence - 1 : _nextPostingSequence);
 		private decimal _fromPostingSequence;
 		/// <summary>
-		/// Set straight from NEXTBTCHNO with no minus one, unlike ThroughPostingSequence.
+		/// NEXTBTCHNO less one, as for ThroughPostingSequence.
 		/// </summary>
 		public decimal ThroughBatch { get; }
 		private decimal _fromBatch;
@@ -90,6 +90,7 @@ namespace LansaTra.FastClearHistory
 		{
 			_company = company;
 			_conn = conn;
+			if (_conn == null) return;
 
 			SqlDataReader rs = null;
 			try
@@ -99,7 +100,7 @@ namespace LansaTra.FastClearHistory
 				rs = cmd.ExecuteReader();
 				if (rs.Read())
 				{
-					ThroughBatch = rs.GetDecimal(0);
+					ThroughBatch = rs.GetDecimal(0) > 1 ? rs.GetDecimal(0) - 1 : rs.GetDecimal(0);
 					// Holds the next posting sequence, so ThroughPostingSequence subtracts one
 					// from it.
 					_nextPostingSequence = rs.GetDecimal(1);

@@ -1056,22 +1056,22 @@ namespace LansaTra.FastClearHistory
 
                 _log.AppendLine(string.Format("Number of records deleted from {0}: {1}", "ICIVAL", recCount));
 
-                // Counts only the deleted rows; the inserted consolidation rows are not added to
-                // the totals.
-                TotalHeadersCleared += recCount;
-                TotalRecordsCleared += recCount;
-
                 _meter.setMessage("Creating ICIVAL consolidation records...");
 
                 // Runs inside the same transaction as the delete, so a failed insert rolls the
                 // delete back too.
                 cmd.CommandText = strSql;
-                recCount = cmd.ExecuteNonQuery();
+                int insertCount = cmd.ExecuteNonQuery();
 
-                _log.AppendLine(string.Format("Number of consolidation records inserted into ICIVAL: {0}", recCount));
+                _log.AppendLine(string.Format("Number of consolidation records inserted into ICIVAL: {0}", insertCount));
 
                 _meter.setMessage("Committing changes...");
                 tran.Commit();
+
+                // Counts only the deleted rows; the inserted consolidation rows are not added to
+                // the totals.
+                TotalHeadersCleared += recCount;
+                TotalRecordsCleared += recCount;
 
                 tran = null;
 
@@ -1917,12 +1917,12 @@ namespace LansaTra.FastClearHistory
                 int recCount2 = cmd.ExecuteNonQuery();
 
                 _log.AppendLine(string.Format("Number of records deleted from ICXSERO: {0}", recCount2));
+                _meter.setMessage("Committing changes...");
+                tran.Commit();
+
                 // Both the ICXSER and ICXSERO deletions go into the totals.
                 TotalHeadersCleared += recCount + recCount2;
                 TotalRecordsCleared += recCount + recCount2;
-
-                _meter.setMessage("Committing changes...");
-                tran.Commit();
             }
             catch (Exception e)
             {
@@ -2097,11 +2097,11 @@ namespace LansaTra.FastClearHistory
                 int recCount2 = cmd.ExecuteNonQuery();
                 _log.AppendLine(string.Format("Number of records deleted from ICXLOTO: {0}", recCount2));
 
-                TotalHeadersCleared += recCount + recCount2;
-                TotalRecordsCleared += recCount + recCount2;
-
                 _meter.setMessage("Committing changes...");
                 tran.Commit();
+
+                TotalHeadersCleared += recCount + recCount2;
+                TotalRecordsCleared += recCount + recCount2;
             }
             catch (Exception e)
             {

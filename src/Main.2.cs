@@ -495,6 +495,7 @@ namespace LansaTra.FastClearHistory
 
             // statement data
             chkARStatementDataThrough.Checked = false;
+            dtARStatementDataThrough.Value = dtNow;
 
         }
 

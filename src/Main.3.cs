@@ -81,7 +81,7 @@ namespace LansaTra.FastClearHistory
             chkPOClearPayablesClearingAudit.Checked = false;
             chkPOClearPostingJournals.Checked = false;
             chkPOClearItemTransactionHistory.Checked = false;
-            dtPOTransactionHistoryThru.Value = DateTime.Now;
+            dtPOTransactionHistoryThru.Value = dtNow;
             if (_company.POOptions.GetPurchaseHistoryYearPeriod(dtNow, ref fiscalYearClear, ref currPeriodClear))
             {
                 tbPOPurchaseHistoryYear.Text = fiscalYearClear;

@@ -72,7 +72,7 @@ namespace LansaTra.FastClearHistory
             if (chkPOClearPurchaseHistory.Checked)
             {
                 log.AppendLabelValue(2, lblPOClearPurchaseHistoryThroughYear, tbPOPurchaseHistoryYear);
-                log.AppendLabelValue(2, lblPOClearPurchaseStatisticsThroughPeriod, tbPOPurchaseHistoryPeriod);
+                log.AppendLabelValue(2, label16, tbPOPurchaseHistoryPeriod);
             }
 
             log.AppendCheckBoxValue(1, chkPOClearPurchaseStatistics);

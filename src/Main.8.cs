@@ -242,7 +242,7 @@ namespace LansaTra.FastClearHistory
         {
             TextBox tb = (TextBox)sender;
 
-            // The number is tested trimmed, but padding is applied to the raw Text below.
+            // The number is tested and padded trimmed.
             string strFrom = tb.Text.Trim();
             if (!Helper.IsValidNumber(strFrom))
             {
@@ -251,11 +251,10 @@ namespace LansaTra.FastClearHistory
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            // After a valid entry the box is left-padded with zeros to its MaxLength. With a
-            // MaxLength of 6, "42" becomes "000042", the same shape as the "000000" bounds shown
-            // by fndGLDeletedAndPostedBatchesThrough_Click. The untrimmed Text is padded, not
-            // strFrom.
-            tb.Text = tb.Text.PadLeft(tb.MaxLength, '0');
+            // After a valid entry the trimmed number is left-padded with zeros to its MaxLength.
+            // With a MaxLength of 6, "42" becomes "000042", the same shape as the "000000" bounds
+            // shown by fndGLDeletedAndPostedBatchesThrough_Click.
+            tb.Text = strFrom.PadLeft(tb.MaxLength, '0');
         }
 
         private void fndGLPrintedPostingJournalsThrough_Click(object sender, EventArgs e)
@@ -643,7 +642,7 @@ namespace LansaTra.FastClearHistory
         private void checkForProductUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The dialog is modal, so the main form is blocked until it closes.
-            CheckForUpdates frmCheckForUpdates = new CheckForUpdates(Helper.BuildDate);
+            using CheckForUpdates frmCheckForUpdates = new CheckForUpdates(Helper.BuildDate);
             frmCheckForUpdates.ShowDialog();
         }
 

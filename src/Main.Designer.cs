@@ -45,7 +45,7 @@ namespace LansaTra.FastClearHistory
             this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.MaxLength = 10;
             this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Name = "tbAPDeletedAndPostedBatchesAdjustmentsThrough";
             this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 0;
+            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 46;
             this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Text = "999999999";
             this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPDeletedAndPostedBatchesAdjustmentsThrough_Validating);
             // 

@@ -491,7 +491,7 @@ namespace LansaTra.FastClearHistory {
 		private bool Connect() {
 			// The dialog is filled from the last saved values so the user can reconnect without
 			// retyping. It must keep the connection open because this form takes it over.
-			ConnectDlg dlg = new ConnectDlg {
+			using ConnectDlg dlg = new ConnectDlg {
 				ServerName = _serverName,
 				LoginID = _loginID,
 				LoginPW = _loginPw,

@@ -108,6 +108,8 @@ namespace LansaTra.FastClearHistory
                 + "WHERE ([ORDNUMBER] = [OEORDH].[ORDNUMBER]) AND ([COMPLETE] = 0)))) ",
                 dateField, purgeThru);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -154,7 +156,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -178,6 +180,8 @@ namespace LansaTra.FastClearHistory
                 + " WHERE (([TYPE] = 4) AND ([COMPLETE] >= 3) AND ([{0}] <= {1}))",
                 dateField, purgeThru);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -211,7 +215,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -235,6 +239,8 @@ namespace LansaTra.FastClearHistory
                 + " WHERE (([COMPLETE] = 5) AND ([{0}] <= {1}) AND ([COMPDATE] != 0))",
                 dateField, purgeThru);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -282,7 +288,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -306,6 +312,8 @@ namespace LansaTra.FastClearHistory
                 + " WHERE ((INVPRINTED = 1) AND ([{0}] <= {1}) AND ([COMPDATE] != 0))",
                 dateField, purgeThru);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -352,7 +360,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -376,6 +384,8 @@ namespace LansaTra.FastClearHistory
                 + " WHERE ((CRDPRINTED = 1) AND ([{0}] <= {1}) AND ([COMPDATE] != 0))",
                 dateField, purgeThru);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -410,7 +420,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -434,7 +444,7 @@ namespace LansaTra.FastClearHistory
             {
                 _meter.setMessage(String.Format("Clearing table {0}...", tableName));
                 _log.AppendLine(String.Format("Clearing table {0}", tableName));
-                cmd.CommandText = String.Format(@"IF OBJECT_ID('tempdb.dbo.[{0}]', 'U') IS NOT NULL TRUNCATE TABLE [{0}]", tableName);
+                cmd.CommandText = String.Format(@"IF OBJECT_ID('[{0}]', 'U') IS NOT NULL TRUNCATE TABLE [{0}]", tableName);
                 int recordsAffected = cmd.ExecuteNonQuery();
                 if (recordsAffected != -1)
                 {
@@ -460,6 +470,8 @@ namespace LansaTra.FastClearHistory
         {
             _log.AppendLine(0, "Clear OE Sales History through year " + thruYear + " period " + thruPeriod);
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -488,7 +500,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {
@@ -564,6 +576,8 @@ namespace LansaTra.FastClearHistory
             }
 
             int initialIndent = _log.Indent;
+            int initialHeaders = TotalHeadersCleared;
+            int initialRecords = TotalRecordsCleared;
             _log.Indent++;
             SqlCommand cmd = _conn.CreateCommand();
             cmd.CommandTimeout = 0;
@@ -596,7 +610,7 @@ namespace LansaTra.FastClearHistory
             catch (Exception exp)
             {
                 _log.AppendError("ERROR: " + exp.Message);
-                if (tran != null) { tran.Rollback(); }
+                if (tran != null) { tran.Rollback(); TotalHeadersCleared = initialHeaders; TotalRecordsCleared = initialRecords; }
             }
             finally
             {

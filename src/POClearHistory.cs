@@ -161,6 +161,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -173,7 +175,7 @@ namespace LansaTra.FastClearHistory
                 // create temp table with headers to be cleared
                 _meter.setMessage("Finding Requisitions Orders to clear...");
                 // The header list is built before the transaction starts. If the deletes roll
-                // back, the count already added to TotalHeadersCleared stays.
+                // back, both totals go back to their values on entry.
                 cmd.CommandText = GetDropTempTableStatement("#tTHHEADERS");
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = createTableCommand;
@@ -219,6 +221,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     // Undoes the extra indent used for the per-table lines. The finally block
                     // restores the original indent anyway.
                     _log.Indent--;
@@ -247,6 +251,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -295,6 +301,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO PURCHASE ORDERS CLEARED");
                 }
@@ -319,6 +327,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -368,6 +378,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO RECEIPTS CLEARED");
                 }
@@ -392,6 +404,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -440,6 +454,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO INVOICES CLEARED");
                 }
@@ -463,6 +479,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -511,6 +529,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO CREDIT/DEBIT NOTES CLEARED");
                 }
@@ -534,6 +554,8 @@ namespace LansaTra.FastClearHistory
                 purgeThru, strDateField);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -582,6 +604,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO RETURNS CLEARED");
                 }
@@ -598,6 +622,8 @@ namespace LansaTra.FastClearHistory
         private void ClearTransactionHistory_ProrationData()
         {
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -659,6 +685,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO TRANSACTION PRORATION DATA CLEARED");
                 }
@@ -684,6 +712,8 @@ namespace LansaTra.FastClearHistory
         {
             _log.AppendLine(0, "Clear PO Purchase History through year " + thruYear + " period " + thruPeriod);
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -733,6 +763,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine("TRANSACTION ROLLED BACK - NO PURCHASE HISTORY CLEARED");
                 }
@@ -856,6 +888,8 @@ namespace LansaTra.FastClearHistory
                 headerKeyField, headerTable, criteria);
 
             int origIndent = _log.Indent;
+            int origHeaders = TotalHeadersCleared;
+            int origRecords = TotalRecordsCleared;
             _log.Indent++;
 
             SqlCommand cmd = _conn.CreateCommand();
@@ -906,6 +940,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     trans.Rollback();
+                    TotalHeadersCleared = origHeaders;
+                    TotalRecordsCleared = origRecords;
                     _log.Indent--;
                     _log.AppendLine(string.Format("TRANSACTION ROLLED BACK - NO {0} DATA CLEARED", label.ToUpper()));
                 }

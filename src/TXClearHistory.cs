@@ -69,6 +69,8 @@ namespace LansaTra.FastClearHistory
         public void ClearTransactions()
         {
             int originalIndent = _log.Indent;
+            int originalHeaders = TotalHeadersCleared;
+            int originalRecords = TotalRecordsCleared;
             string operationTitle = string.Format("Clear TX Tax Tracking Information between tax authority '{0}' " +
                                                   "and '{1}'", FromAuthority, ToAuthority);
             _log.AppendLine(operationTitle);
@@ -191,6 +193,8 @@ namespace LansaTra.FastClearHistory
                 {
                     _meter.setMessage("Rolling back changes...");
                     transaction.Rollback();
+                    TotalHeadersCleared = originalHeaders;
+                    TotalRecordsCleared = originalRecords;
                     // The indent is lowered so the rollback notice stands out; finally then
                     // restores the original indent anyway.
                     _log.Indent--;

@@ -227,10 +227,9 @@ namespace LansaTra.FastClearHistory
                 transaction = _conn.BeginTransaction();
 
                 var ct = ClearRecords(sTable, dtDateThrough, transaction);
-                TotalRecordsCleared += ct;
-
                 _meter.setMessage("Committing changes...");
                 transaction.Commit();
+                TotalRecordsCleared += ct;
 
                 _log.AppendLine(string.Format("Number of {0} records cleared through {1}: {2}",entity.Singular,sDateThrough, ct));
             }
@@ -490,6 +489,7 @@ namespace LansaTra.FastClearHistory
             ct += ClearComments(sDetail, transaction);
             ct += ClearEmails(sDetail, transaction);
             ct += DeleteEntityDetails(sDetail, transaction);
+            ct += ClearEntityLinks(sDetail, transaction);
             ct += ClearNotes(transaction);
 
 
@@ -591,10 +591,9 @@ namespace LansaTra.FastClearHistory
 				transaction = _conn.BeginTransaction();
 
 				var ct = ClearDeletedRecords(sTable, dtDateThrough, transaction);
-                TotalRecordsCleared += ct;
-
                 _meter.setMessage("Committing changes...");
 				transaction.Commit();
+                TotalRecordsCleared += ct;
 
 				_log.AppendLine(string.Format("Number of {0} deleted records cleared through {1}: {2}", entity.Plural,sDateThrough, ct ));
 			}

@@ -189,6 +189,8 @@ namespace FastClearHistory.Tests
                 Assert.Equal("20230131", Rows("SELECT STMTDATE FROM " + table));
             Assert.Contains("Number of AR Statement Data records deleted from ARSTCUSO: 2", LogText);
             Assert.Contains("Number of AR Statement Data records deleted from table ARSTNAT through", LogText);
+            var affected = Get<ARClearHistory>("_arch").GetAffectedTables();
+            Assert.Equal(new[] { "ARSTCUS", "ARSTCUSO", "ARSTNAT", "ARSTOBL", "ARSTOBLO", "ARSTOBP", "ARSTRUN" }, affected.OrderBy(t => t));
         }
 
         [Fact]

@@ -102,7 +102,7 @@ namespace FastClearHistory.Tests
             Assert.Equal("000012 000050", Keys("GLJED", "BATCHNBR"));
             Assert.Equal("000050", Keys("GLJEDO", "BATCHNBR"));
             Assert.Equal("000012", Keys("GLJEC", "BATCHNBR"));
-            Assert.Contains("Number of GL Deleted and Posted Batches cleared through batch 000010 to 000042: 2", LogText);
+            Assert.Contains("Number of GL Deleted and Posted Batches cleared through batch 000010 to 000041: 2", LogText);
         }
 
         [Fact]
@@ -174,6 +174,27 @@ namespace FastClearHistory.Tests
             Assert.Equal("4", Keys("BKJTFRD", "PSTSEQ"));
             Assert.Equal("1 5 6", Keys("BKJERR", "PSTSEQ"));
             Assert.Contains("Number of BK Transfer Posting Journals cleared from BKJCTL through posting sequence 3 to 3:  1", LogText);
+        }
+
+        [Fact]
+        public void BKAndTXStepsThatFailAfterTheirFirstDeletes_RollBackAndCountNothing()
+        {
+            // The bank transaction lines, the entries journals' error table and the tax tracking headers.
+            foreach (string table in new[] { "BKTRAND", "BKJERR", "TXAUDH" }) Refuse("DELETE", table);
+            Check("chkBKTransactions");
+            Type("tbBKTransactionsFromBank", "BANK1");
+            Type("tbBKTransactionsToBank", "BANK1");
+            Date("dtBKTransactionsThrough", Cutoff);
+            Check("chkBKEntriesPostingJournals");
+            Check("chkTXClearTaxTrackingInformation");
+            Type("tbTXThroughDocumentYear", "2024");
+            Type("tbTXThroughDocumentPeriod", "03");
+            Check("chkTXClearSales");
+            ClickClearHistory();
+
+            Assert.Contains(" completed. No records were deleted.", Messages.Last());
+            Assert.Equal("BANK1/1 BANK1/2 BANK1/3 BANK1/4 BANK2/1", Keys("BKTRANH", "BANK,SERIAL"));
+            Assert.Equal("5 5 6 1 1 2 3 4 5", Keys("BKJENTD", "PSTSEQ") + " " + Keys("TXAUDD", "SEQUENCE"));
         }
 
         [Fact]
@@ -322,16 +343,20 @@ namespace FastClearHistory.Tests
         [Fact]
         public void XQDeletedRecords_ClearFlaggedRowsAndWhatHangsOnThem()
         {
+            // A note linked to case 4, which goes with company 9.
+            Exec("INSERT INTO XQNOTE (ID, DELETED, MODIFIEDON) VALUES (3, 0, 20240101)");
+            Exec("INSERT INTO XQLINK (CHILD, PARENT, ID, IDCHILD, IDPARENT) VALUES ('NOTE', 'CASE', 3, 3, 4)");
             RunXQ("chkXQClearDeletedRecords", "dtXQThroughDeletedRecordsDate");
 
             Assert.Equal("1 8", Keys("XQCOMP"));
+            Assert.Equal("1 2 1 2", Keys("XQLINK") + " " + Keys("XQNOTE"));
             Assert.Equal("1", Keys("XQCOMPO"));
             Assert.Equal("1 2 3", Keys("XQCASE"));
             Assert.Equal("1/1 1/1", Keys("XQCOMPC", "IDCOMP,IDCTAC") + " " + Keys("XQCOMPCF", "IDCOMP,IDCTAC"));
             Assert.Equal("2 2 COMM/2", Keys("XQCOMM") + " " + Keys("XQCOMMO") + " " + Keys("XQEMAIL", "PARENT,IDPARENT"));
             Assert.Equal("ADMIN ADMIN ADMIN 2", string.Join(" ", Keys("XQUSER", "USERID"), Keys("XQICAL", "USERID"), Keys("XQUKVP", "USERID"), Keys("XQUSERO")));
             Assert.Equal("1 2 3 4", Keys("XQOPPO"));
-            Assert.Contains($"Number of Companies deleted records cleared through {Through}: 5", LogText);
+            Assert.Contains($"Number of Companies deleted records cleared through {Through}: 7", LogText);
             Assert.Contains($"Number of Communications deleted records cleared through {Through}: 3", LogText);
             Assert.Contains($"Number of Users deleted records cleared through {Through}: 4", LogText);
             Assert.DoesNotContain("ERROR", LogText);
@@ -341,7 +366,7 @@ namespace FastClearHistory.Tests
         public void TabsFillTheirDefaults()
         {
             Assert.Equal("57", Get<TextBox>("tbGLPrintedPostingJournalsThrough").Text);
-            Assert.Equal("000042", Get<TextBox>("tbGLDeletedAndPostedBatchesThrough").Text);
+            Assert.Equal("000041", Get<TextBox>("tbGLDeletedAndPostedBatchesThrough").Text);
             Assert.Equal("ZZZZZZZZ", Get<TextBox>("tbBKTransactionsToBank").Text);
             Assert.Equal("6 6 2 4", string.Join(" ", new[] { "tbBKEntriesThrough", "tbBKEntriesPostingJournalsThrough",
                 "tbBKReconciliationPostingJournalsThrough", "tbBKTransferPostingJournalsThrough" }.Select(t => Get<TextBox>(t).Text)));
@@ -370,7 +395,7 @@ namespace FastClearHistory.Tests
             Assert.Equal(new[]
             {
                 "All of the Posting Journals Through Posting Sequence that can be cleared are [10] Through [57].",
-                "All of the Deleted and Posted Batches Through Batch Number that can be cleared are [000010] Through [000042].",
+                "All of the Deleted and Posted Batches Through Batch Number that can be cleared are [000010] Through [000041].",
                 "All of the Bank Entries Bank Entries that can be cleared are [5] Through [6].",
                 "All of the Bank Entries Posting Journals that can be cleared are [5] Through [6].",
                 "All of the Reconciliation Posting Journals that can be cleared are [1] Through [2].",

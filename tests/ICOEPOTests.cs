@@ -179,6 +179,7 @@ namespace FastClearHistory.Tests
         [InlineData(true)]
         public void OeTransactionHistory(bool byTransactionDate)
         {
+            Exec("INSERT INTO OEPSPT VALUES (1)");
             Check("chkClearTransactionHistory");
             Check("chkUseOETransDate", byTransactionDate);
             Date("dtTransactionHistoryThru", Cut);
@@ -198,6 +199,7 @@ namespace FastClearHistory.Tests
             Kept("OECRDH", byTransactionDate ? "CRDUNIQ = 2" : "CRDUNIQ IN (2, 3)", 3 - n);
             Kept("OEPPRE", "DOCNUMBER IN ('ORD3', 'SH3', 'IN2')", 3);
             Kept("OEPPRED", "DOCNUMBER = 'ORD3'", 1);
+            Assert.Equal(0, Rows("OEPSPT"));
         }
 
         [Fact]
@@ -273,6 +275,30 @@ namespace FastClearHistory.Tests
             Kept("POCRNL", "CRNHSEQ = 3", byTransactionDate ? 0 : 1);
             Assert.Equal(0, Rows("PORETH1") + Rows("PORETL") + Rows("PORETJ"));
             foreach (string table in new[] { "POPRXH", "POPRXL" }) Kept(table, "PRORSEQ = 2", 1);
+        }
+
+        [Fact]
+        public void StepsThatFailAfterTheirFirstDeletesRollBackAndCountNothing()
+        {
+            // The last table of each OE document, the OE sales and PO purchase history lines, and the
+            // I/C consolidation insert after the valuation delete.
+            foreach (string table in new[] { "OEORPP", "OECOINC", "OEPPRED", "OESHDT", "POHSTL", "ICHIST" }) Refuse("DELETE", table);
+            Refuse("INSERT", "ICIVAL");
+            Check("chkClearTransactionHistory");
+            Date("dtTransactionHistoryThru", Cut);
+            Check("chkClearSalesHistory");
+            Type("tbSalesHistoryYear", "2023");
+            Type("tbSalesHistoryPeriod", "06");
+            Check("chkPOClearPurchaseHistory");
+            Type("tbPOPurchaseHistoryYear", "2023");
+            Type("tbPOPurchaseHistoryPeriod", "06");
+            Check("chkICClearTransactionHistory");
+            Type("tbICTransactionHistoryYear", "2023");
+            Type("tbICTransactionHistoryPeriod", "06");
+            ClickClearHistory();
+            Assert.Contains("Number of records deleted from ICIVAL: 3", LogText);
+            Assert.Contains(" completed. No records were deleted.", Messages.Last());
+            Assert.Equal(new[] { 6, 4, 5, 4 }, new[] { Rows("OEORDH"), Rows("OESHHD"), Rows("POHSTL"), Rows("ICIVAL") });
         }
 
         [Fact]

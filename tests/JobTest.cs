@@ -128,9 +128,16 @@ namespace FastClearHistory.Tests
             return (T)typeof(ConfirmDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
         }
 
-        internal static void Psql(string sql)
+        /// <summary>Has the server refuse every statement of the kind (DELETE, INSERT) on the table, so the step that sends one fails.</summary>
+        protected void Refuse(string statement, string table)
         {
-            var start = new ProcessStartInfo("psql", string.Format("-h {0} -U {1} -q -d postgres -v ON_ERROR_STOP=1 -c \"{2}\"", Server, Login, sql.Replace("\"", "\\\"")))
+            Psql(string.Format("CREATE OR REPLACE FUNCTION refuse() RETURNS trigger LANGUAGE plpgsql AS $$BEGIN RAISE division_by_zero; END$$; " +
+                "CREATE TRIGGER refuse_{0} BEFORE {1} ON {0} EXECUTE FUNCTION refuse()", table.ToLowerInvariant(), statement), Database);
+        }
+
+        internal static void Psql(string sql, string database = "postgres")
+        {
+            var start = new ProcessStartInfo("psql", string.Format("-h {0} -U {1} -q -d {3} -v ON_ERROR_STOP=1 -c \"{2}\"", Server, Login, sql.Replace("\"", "\\\""), database))
             {
                 UseShellExecute = false,
                 RedirectStandardError = true

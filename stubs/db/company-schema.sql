@@ -370,7 +370,7 @@ CREATE TABLE oeorpp (orduniq numeric(19,0));
 CREATE TABLE oepauth (orduniq numeric(19,0));
 CREATE TABLE oeppre (docnumber char(22), applyto smallint);
 CREATE TABLE oeppred (docnumber char(22), applyto smallint);
--- OEPSPT: the code names no column of it (its TRUNCATE never runs); one column so it can hold a row.
+-- OEPSPT: the code names no column of it; one column so it can hold a row.
 CREATE TABLE oepspt (dummy smallint);
 CREATE TABLE oeshcd (shiuniq numeric(19,0));
 CREATE TABLE oeshcdd (shiuniq numeric(19,0));
