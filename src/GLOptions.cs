@@ -17,10 +17,8 @@ namespace LansaTra.FastClearHistory
 		private readonly decimal _nextPostingSequence;
 		public decimal ThroughPostingSequence => (_nextPostingSequence > 1 ? _nextPostingSequence - 1 : _nextPostingSequence);
 		private decimal _fromPostingSequence;
-		/// <summary>
-		/// NEXTBTCHNO less one, as for ThroughPostingSequence.
-		/// </summary>
-		public decimal ThroughBatch { get; }
+		private readonly decimal _nextBatch;
+		public decimal ThroughBatch => (_nextBatch > 1 ? _nextBatch - 1 : _nextBatch);
 		private decimal _fromBatch;
 		public decimal FromPostingSequence
 		{
@@ -100,7 +98,7 @@ namespace LansaTra.FastClearHistory
 				rs = cmd.ExecuteReader();
 				if (rs.Read())
 				{
-					ThroughBatch = rs.GetDecimal(0) > 1 ? rs.GetDecimal(0) - 1 : rs.GetDecimal(0);
+					_nextBatch = rs.GetDecimal(0);
 					// Holds the next posting sequence, so ThroughPostingSequence subtracts one
 					// from it.
 					_nextPostingSequence = rs.GetDecimal(1);
