@@ -1,941 +1,923 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Data.SqlClient;
+using System.Security.Policy;
+using System.Security.Permissions;
+using Microsoft.Win32;
+using System.IO.Compression;
+
 namespace LansaTra.FastClearHistory
 {
-    public partial class Main : System.Windows.Forms.Form
+    public partial class Main : Form
     {
-        private void InitializeComponentPart2()
+        /// <summary>
+        /// Build the application control GUI
+        /// </summary>
+        private void InitializeComponent()
         {
-            var resourceManager = new System.ComponentModel.ComponentResourceManager(typeof(Main));
-            this.tbAP1099CPRSFromVendor.Location = new System.Drawing.Point(201, 132);
-            this.tbAP1099CPRSFromVendor.MaxLength = 12;
-            this.tbAP1099CPRSFromVendor.Name = "tbAP1099CPRSFromVendor";
-            this.tbAP1099CPRSFromVendor.Size = new System.Drawing.Size(105, 20);
-            this.tbAP1099CPRSFromVendor.TabIndex = 13;
-            // 
-            // lblAPDeletedAndPostedBatchesThroughBatchNumber
-            // 
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.AutoSize = true;
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.Location = new System.Drawing.Point(28, 330);
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.Name = "lblAPDeletedAndPostedBatchesThroughBatchNumber";
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.Size = new System.Drawing.Size(118, 13);
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.TabIndex = 43;
-            this.lblAPDeletedAndPostedBatchesThroughBatchNumber.Text = "Through Batch Number";
-            // 
-            // lblAPPrintedPostingJournalsThroughPostingSequence
-            // 
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.AutoSize = true;
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.Location = new System.Drawing.Point(35, 193);
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.Name = "lblAPPrintedPostingJournalsThroughPostingSequence";
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.Size = new System.Drawing.Size(137, 13);
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.TabIndex = 25;
-            this.lblAPPrintedPostingJournalsThroughPostingSequence.Text = "Through Posting Sequence";
-            // 
-            // lblAPPostingErrorsThroughPostingSequence
-            // 
-            this.lblAPPostingErrorsThroughPostingSequence.AutoSize = true;
-            this.lblAPPostingErrorsThroughPostingSequence.Location = new System.Drawing.Point(28, 269);
-            this.lblAPPostingErrorsThroughPostingSequence.Name = "lblAPPostingErrorsThroughPostingSequence";
-            this.lblAPPostingErrorsThroughPostingSequence.Size = new System.Drawing.Size(137, 13);
-            this.lblAPPostingErrorsThroughPostingSequence.TabIndex = 35;
-            this.lblAPPostingErrorsThroughPostingSequence.Text = "Through Posting Sequence";
-            // 
-            // tbAPDeletedAndPostedBatchesAdjustmentsThrough
-            // 
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Enabled = false;
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Location = new System.Drawing.Point(384, 328);
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.MaxLength = 10;
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Name = "tbAPDeletedAndPostedBatchesAdjustmentsThrough";
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 46;
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Text = "999999999";
-            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPDeletedAndPostedBatchesAdjustmentsThrough_Validating);
-            // 
-            // tbAPDeletedAndPostedBatchesPaymentsThrough
-            // 
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Enabled = false;
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Location = new System.Drawing.Point(291, 328);
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.MaxLength = 10;
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Name = "tbAPDeletedAndPostedBatchesPaymentsThrough";
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.TabIndex = 45;
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Text = "999999999";
-            this.tbAPDeletedAndPostedBatchesPaymentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPDeletedAndPostedBatchesPaymentsThrough_Validating);
-            // 
-            // tbAPDeletedAndPostedBatchesInvoicesThrough
-            // 
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Enabled = false;
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Location = new System.Drawing.Point(201, 327);
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.MaxLength = 10;
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Name = "tbAPDeletedAndPostedBatchesInvoicesThrough";
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.TabIndex = 44;
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Text = "999999999";
-            this.tbAPDeletedAndPostedBatchesInvoicesThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPDeletedAndPostedBatchesInvoicesThrough_Validating);
-            // 
-            // chkAPDeletedAndPostedBatchesAdjustments
-            // 
-            this.chkAPDeletedAndPostedBatchesAdjustments.AutoSize = true;
-            this.chkAPDeletedAndPostedBatchesAdjustments.Enabled = false;
-            this.chkAPDeletedAndPostedBatchesAdjustments.Location = new System.Drawing.Point(384, 305);
-            this.chkAPDeletedAndPostedBatchesAdjustments.Name = "chkAPDeletedAndPostedBatchesAdjustments";
-            this.chkAPDeletedAndPostedBatchesAdjustments.Size = new System.Drawing.Size(83, 17);
-            this.chkAPDeletedAndPostedBatchesAdjustments.TabIndex = 42;
-            this.chkAPDeletedAndPostedBatchesAdjustments.Text = "Adjustments";
-            this.chkAPDeletedAndPostedBatchesAdjustments.UseVisualStyleBackColor = true;
-            this.chkAPDeletedAndPostedBatchesAdjustments.CheckedChanged += new System.EventHandler(this.chkAPDeletedAndPostedBatchesAdjustments_CheckedChanged);
-            // 
-            // chkAPDeletedAndPostedBatchesPayments
-            // 
-            this.chkAPDeletedAndPostedBatchesPayments.AutoSize = true;
-            this.chkAPDeletedAndPostedBatchesPayments.Enabled = false;
-            this.chkAPDeletedAndPostedBatchesPayments.Location = new System.Drawing.Point(291, 305);
-            this.chkAPDeletedAndPostedBatchesPayments.Name = "chkAPDeletedAndPostedBatchesPayments";
-            this.chkAPDeletedAndPostedBatchesPayments.Size = new System.Drawing.Size(72, 17);
-            this.chkAPDeletedAndPostedBatchesPayments.TabIndex = 41;
-            this.chkAPDeletedAndPostedBatchesPayments.Text = "Payments";
-            this.chkAPDeletedAndPostedBatchesPayments.UseVisualStyleBackColor = true;
-            this.chkAPDeletedAndPostedBatchesPayments.CheckedChanged += new System.EventHandler(this.chkAPDeletedAndPostedBatchesPayments_CheckedChanged);
-            // 
-            // chkAPDeletedAndPostedBatchesInvoices
-            // 
-            this.chkAPDeletedAndPostedBatchesInvoices.AutoSize = true;
-            this.chkAPDeletedAndPostedBatchesInvoices.Enabled = false;
-            this.chkAPDeletedAndPostedBatchesInvoices.Location = new System.Drawing.Point(201, 305);
-            this.chkAPDeletedAndPostedBatchesInvoices.Name = "chkAPDeletedAndPostedBatchesInvoices";
-            this.chkAPDeletedAndPostedBatchesInvoices.Size = new System.Drawing.Size(66, 17);
-            this.chkAPDeletedAndPostedBatchesInvoices.TabIndex = 40;
-            this.chkAPDeletedAndPostedBatchesInvoices.Text = "Invoices";
-            this.chkAPDeletedAndPostedBatchesInvoices.UseVisualStyleBackColor = true;
-            this.chkAPDeletedAndPostedBatchesInvoices.CheckedChanged += new System.EventHandler(this.chkAPDeletedAndPostedBatchesInvoices_CheckedChanged);
-            // 
-            // tbAPPostingErrorsAdjustmentsThrough
-            // 
-            this.tbAPPostingErrorsAdjustmentsThrough.Enabled = false;
-            this.tbAPPostingErrorsAdjustmentsThrough.Location = new System.Drawing.Point(384, 266);
-            this.tbAPPostingErrorsAdjustmentsThrough.MaxLength = 10;
-            this.tbAPPostingErrorsAdjustmentsThrough.Name = "tbAPPostingErrorsAdjustmentsThrough";
-            this.tbAPPostingErrorsAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPostingErrorsAdjustmentsThrough.TabIndex = 38;
-            this.tbAPPostingErrorsAdjustmentsThrough.Text = "999999999";
-            this.tbAPPostingErrorsAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPostingErrorsAdjustmentsThrough_Validating);
-            // 
-            // tbAPPostingErrorsPaymentsThrough
-            // 
-            this.tbAPPostingErrorsPaymentsThrough.Enabled = false;
-            this.tbAPPostingErrorsPaymentsThrough.Location = new System.Drawing.Point(291, 266);
-            this.tbAPPostingErrorsPaymentsThrough.MaxLength = 10;
-            this.tbAPPostingErrorsPaymentsThrough.Name = "tbAPPostingErrorsPaymentsThrough";
-            this.tbAPPostingErrorsPaymentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPostingErrorsPaymentsThrough.TabIndex = 37;
-            this.tbAPPostingErrorsPaymentsThrough.Text = "999999999";
-            this.tbAPPostingErrorsPaymentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPostingErrorsPaymentsThrough_Validating);
-            // 
-            // tbAPPostingErrorsInvoicesThrough
-            // 
-            this.tbAPPostingErrorsInvoicesThrough.Enabled = false;
-            this.tbAPPostingErrorsInvoicesThrough.Location = new System.Drawing.Point(201, 266);
-            this.tbAPPostingErrorsInvoicesThrough.MaxLength = 10;
-            this.tbAPPostingErrorsInvoicesThrough.Name = "tbAPPostingErrorsInvoicesThrough";
-            this.tbAPPostingErrorsInvoicesThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPostingErrorsInvoicesThrough.TabIndex = 36;
-            this.tbAPPostingErrorsInvoicesThrough.Text = "999999999";
-            this.tbAPPostingErrorsInvoicesThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPostingErrorsInvoicesThrough_Validating);
-            // 
-            // chkAPPostingErrorsAdjustments
-            // 
-            this.chkAPPostingErrorsAdjustments.AutoSize = true;
-            this.chkAPPostingErrorsAdjustments.Enabled = false;
-            this.chkAPPostingErrorsAdjustments.Location = new System.Drawing.Point(384, 244);
-            this.chkAPPostingErrorsAdjustments.Name = "chkAPPostingErrorsAdjustments";
-            this.chkAPPostingErrorsAdjustments.Size = new System.Drawing.Size(83, 17);
-            this.chkAPPostingErrorsAdjustments.TabIndex = 34;
-            this.chkAPPostingErrorsAdjustments.Text = "Adjustments";
-            this.chkAPPostingErrorsAdjustments.UseVisualStyleBackColor = true;
-            this.chkAPPostingErrorsAdjustments.CheckedChanged += new System.EventHandler(this.chkAPPostingErrorsAdjustments_CheckedChanged);
-            // 
-            // chkAPPostingErrorsPayments
-            // 
-            this.chkAPPostingErrorsPayments.AutoSize = true;
-            this.chkAPPostingErrorsPayments.Enabled = false;
-            this.chkAPPostingErrorsPayments.Location = new System.Drawing.Point(291, 244);
-            this.chkAPPostingErrorsPayments.Name = "chkAPPostingErrorsPayments";
-            this.chkAPPostingErrorsPayments.Size = new System.Drawing.Size(72, 17);
-            this.chkAPPostingErrorsPayments.TabIndex = 33;
-            this.chkAPPostingErrorsPayments.Text = "Payments";
-            this.chkAPPostingErrorsPayments.UseVisualStyleBackColor = true;
-            this.chkAPPostingErrorsPayments.CheckedChanged += new System.EventHandler(this.chkAPPostingErrorsPayments_CheckedChanged);
-            // 
-            // chkAPPostingErrorsInvoices
-            // 
-            this.chkAPPostingErrorsInvoices.AutoSize = true;
-            this.chkAPPostingErrorsInvoices.Enabled = false;
-            this.chkAPPostingErrorsInvoices.Location = new System.Drawing.Point(201, 244);
-            this.chkAPPostingErrorsInvoices.Name = "chkAPPostingErrorsInvoices";
-            this.chkAPPostingErrorsInvoices.Size = new System.Drawing.Size(66, 17);
-            this.chkAPPostingErrorsInvoices.TabIndex = 32;
-            this.chkAPPostingErrorsInvoices.Text = "Invoices";
-            this.chkAPPostingErrorsInvoices.UseVisualStyleBackColor = true;
-            this.chkAPPostingErrorsInvoices.CheckedChanged += new System.EventHandler(this.chkAPPostingErrorsInvoices_CheckedChanged);
-            // 
-            // tbAPPrintedPostingJournalsRevaluationThrough
-            // 
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Enabled = false;
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Location = new System.Drawing.Point(475, 191);
-            this.tbAPPrintedPostingJournalsRevaluationThrough.MaxLength = 10;
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Name = "tbAPPrintedPostingJournalsRevaluationThrough";
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPrintedPostingJournalsRevaluationThrough.TabIndex = 29;
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Text = "999999999";
-            this.tbAPPrintedPostingJournalsRevaluationThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPrintedPostingJournalsRevaluationThrough_Validating);
-            // 
-            // tbAPPrintedPostingJournalsAdjustmentsThrough
-            // 
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Enabled = false;
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Location = new System.Drawing.Point(384, 191);
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.MaxLength = 10;
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Name = "tbAPPrintedPostingJournalsAdjustmentsThrough";
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.TabIndex = 28;
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Text = "999999999";
-            this.tbAPPrintedPostingJournalsAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPrintedPostingJournalsAdjustmentsThrough_Validating);
-            // 
-            // tbAPPrintedPostingJournalsPaymentsThrough
-            // 
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Enabled = false;
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Location = new System.Drawing.Point(291, 191);
-            this.tbAPPrintedPostingJournalsPaymentsThrough.MaxLength = 10;
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Name = "tbAPPrintedPostingJournalsPaymentsThrough";
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPrintedPostingJournalsPaymentsThrough.TabIndex = 27;
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Text = "999999999";
-            this.tbAPPrintedPostingJournalsPaymentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPrintedPostingJournalsPaymentsThrough_Validating);
-            // 
-            // tbAPPrintedPostingJournalsInvoicesThrough
-            // 
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Enabled = false;
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Location = new System.Drawing.Point(201, 191);
-            this.tbAPPrintedPostingJournalsInvoicesThrough.MaxLength = 10;
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Name = "tbAPPrintedPostingJournalsInvoicesThrough";
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbAPPrintedPostingJournalsInvoicesThrough.TabIndex = 26;
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Text = "999999999";
-            this.tbAPPrintedPostingJournalsInvoicesThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbAPPrintedPostingJournalsInvoicesThrough_Validating);
-            // 
-            // chkAPPrintedPostingJournalsRevaluation
-            // 
-            this.chkAPPrintedPostingJournalsRevaluation.AutoSize = true;
-            this.chkAPPrintedPostingJournalsRevaluation.Enabled = false;
-            this.chkAPPrintedPostingJournalsRevaluation.Location = new System.Drawing.Point(475, 168);
-            this.chkAPPrintedPostingJournalsRevaluation.Name = "chkAPPrintedPostingJournalsRevaluation";
-            this.chkAPPrintedPostingJournalsRevaluation.Size = new System.Drawing.Size(83, 17);
-            this.chkAPPrintedPostingJournalsRevaluation.TabIndex = 24;
-            this.chkAPPrintedPostingJournalsRevaluation.Text = "Revaluation";
-            this.chkAPPrintedPostingJournalsRevaluation.UseVisualStyleBackColor = true;
-            this.chkAPPrintedPostingJournalsRevaluation.CheckedChanged += new System.EventHandler(this.chkAPPrintedPostingJournalsRevaluation_CheckedChanged);
-            // 
-            // chkAPPrintedPostingJournalsAdjustments
-            // 
-            this.chkAPPrintedPostingJournalsAdjustments.AutoSize = true;
-            this.chkAPPrintedPostingJournalsAdjustments.Enabled = false;
-            this.chkAPPrintedPostingJournalsAdjustments.Location = new System.Drawing.Point(384, 168);
-            this.chkAPPrintedPostingJournalsAdjustments.Name = "chkAPPrintedPostingJournalsAdjustments";
-            this.chkAPPrintedPostingJournalsAdjustments.Size = new System.Drawing.Size(83, 17);
-            this.chkAPPrintedPostingJournalsAdjustments.TabIndex = 23;
-            this.chkAPPrintedPostingJournalsAdjustments.Text = "Adjustments";
-            this.chkAPPrintedPostingJournalsAdjustments.UseVisualStyleBackColor = true;
-            this.chkAPPrintedPostingJournalsAdjustments.CheckedChanged += new System.EventHandler(this.chkAPPrintedPostingJournalsAdjustments_CheckedChanged);
-            // 
-            // chkAPPrintedPostingJournalsPayments
-            // 
-            this.chkAPPrintedPostingJournalsPayments.AutoSize = true;
-            this.chkAPPrintedPostingJournalsPayments.Enabled = false;
-            this.chkAPPrintedPostingJournalsPayments.Location = new System.Drawing.Point(291, 168);
-            this.chkAPPrintedPostingJournalsPayments.Name = "chkAPPrintedPostingJournalsPayments";
-            this.chkAPPrintedPostingJournalsPayments.Size = new System.Drawing.Size(72, 17);
-            this.chkAPPrintedPostingJournalsPayments.TabIndex = 22;
-            this.chkAPPrintedPostingJournalsPayments.Text = "Payments";
-            this.chkAPPrintedPostingJournalsPayments.UseVisualStyleBackColor = true;
-            this.chkAPPrintedPostingJournalsPayments.CheckedChanged += new System.EventHandler(this.chkAPPrintedPostingJournalsPayments_CheckedChanged);
-            // 
-            // chkAPPrintedPostingJournalsInvoices
-            // 
-            this.chkAPPrintedPostingJournalsInvoices.AutoSize = true;
-            this.chkAPPrintedPostingJournalsInvoices.Enabled = false;
-            this.chkAPPrintedPostingJournalsInvoices.Location = new System.Drawing.Point(201, 168);
-            this.chkAPPrintedPostingJournalsInvoices.Name = "chkAPPrintedPostingJournalsInvoices";
-            this.chkAPPrintedPostingJournalsInvoices.Size = new System.Drawing.Size(66, 17);
-            this.chkAPPrintedPostingJournalsInvoices.TabIndex = 21;
-            this.chkAPPrintedPostingJournalsInvoices.Text = "Invoices";
-            this.chkAPPrintedPostingJournalsInvoices.UseVisualStyleBackColor = true;
-            this.chkAPPrintedPostingJournalsInvoices.CheckedChanged += new System.EventHandler(this.chkAPPrintedPostingJournalsInvoices_CheckedChanged);
-            // 
-            // lblAPVendorCommentsThrough
-            // 
-            this.lblAPVendorCommentsThrough.AutoSize = true;
-            this.lblAPVendorCommentsThrough.Location = new System.Drawing.Point(35, 105);
-            this.lblAPVendorCommentsThrough.Name = "lblAPVendorCommentsThrough";
-            this.lblAPVendorCommentsThrough.Size = new System.Drawing.Size(47, 13);
-            this.lblAPVendorCommentsThrough.TabIndex = 10;
-            this.lblAPVendorCommentsThrough.Text = "Through";
-            // 
-            // dtAPVendorCommentsThrough
-            // 
-            this.dtAPVendorCommentsThrough.Enabled = false;
-            this.dtAPVendorCommentsThrough.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtAPVendorCommentsThrough.Location = new System.Drawing.Point(201, 100);
-            this.dtAPVendorCommentsThrough.Name = "dtAPVendorCommentsThrough";
-            this.dtAPVendorCommentsThrough.Size = new System.Drawing.Size(105, 20);
-            this.dtAPVendorCommentsThrough.TabIndex = 11;
-            // 
-            // tbAPVendorCommentsToVendor
-            // 
-            this.tbAPVendorCommentsToVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.tbAPVendorCommentsToVendor.Enabled = false;
-            this.tbAPVendorCommentsToVendor.Location = new System.Drawing.Point(316, 73);
-            this.tbAPVendorCommentsToVendor.MaxLength = 12;
-            this.tbAPVendorCommentsToVendor.Name = "tbAPVendorCommentsToVendor";
-            this.tbAPVendorCommentsToVendor.Size = new System.Drawing.Size(105, 20);
-            this.tbAPVendorCommentsToVendor.TabIndex = 9;
-            // 
-            // tbAPVendorCommentsFromVendor
-            // 
-            this.tbAPVendorCommentsFromVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.tbAPVendorCommentsFromVendor.Enabled = false;
-            this.tbAPVendorCommentsFromVendor.Location = new System.Drawing.Point(201, 74);
-            this.tbAPVendorCommentsFromVendor.MaxLength = 12;
-            this.tbAPVendorCommentsFromVendor.Name = "tbAPVendorCommentsFromVendor";
-            this.tbAPVendorCommentsFromVendor.Size = new System.Drawing.Size(105, 20);
-            this.tbAPVendorCommentsFromVendor.TabIndex = 8;
-            // 
-            // dtAPFullyPaidThrough
-            // 
-            this.dtAPFullyPaidThrough.Enabled = false;
-            this.dtAPFullyPaidThrough.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtAPFullyPaidThrough.Location = new System.Drawing.Point(201, 44);
-            this.dtAPFullyPaidThrough.Name = "dtAPFullyPaidThrough";
-            this.dtAPFullyPaidThrough.Size = new System.Drawing.Size(105, 20);
-            this.dtAPFullyPaidThrough.TabIndex = 6;
-            // 
-            // lblAPFullyPaidThrough
-            // 
-            this.lblAPFullyPaidThrough.AutoSize = true;
-            this.lblAPFullyPaidThrough.Location = new System.Drawing.Point(35, 47);
-            this.lblAPFullyPaidThrough.Name = "lblAPFullyPaidThrough";
-            this.lblAPFullyPaidThrough.Size = new System.Drawing.Size(47, 13);
-            this.lblAPFullyPaidThrough.TabIndex = 5;
-            this.lblAPFullyPaidThrough.Text = "Through";
-            // 
-            // lblAPTo
-            // 
-            this.lblAPTo.AutoSize = true;
-            this.lblAPTo.Location = new System.Drawing.Point(316, 1);
-            this.lblAPTo.Name = "lblAPTo";
-            this.lblAPTo.Size = new System.Drawing.Size(20, 13);
-            this.lblAPTo.TabIndex = 2;
-            this.lblAPTo.Text = "To";
-            // 
-            // lblAPFrom
-            // 
-            this.lblAPFrom.AutoSize = true;
-            this.lblAPFrom.Location = new System.Drawing.Point(198, 1);
-            this.lblAPFrom.Name = "lblAPFrom";
-            this.lblAPFrom.Size = new System.Drawing.Size(30, 13);
-            this.lblAPFrom.TabIndex = 1;
-            this.lblAPFrom.Text = "From";
-            // 
-            // tbAPFullyPaidToVendor
-            // 
-            this.tbAPFullyPaidToVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.tbAPFullyPaidToVendor.Enabled = false;
-            this.tbAPFullyPaidToVendor.Location = new System.Drawing.Point(319, 18);
-            this.tbAPFullyPaidToVendor.MaxLength = 12;
-            this.tbAPFullyPaidToVendor.Name = "tbAPFullyPaidToVendor";
-            this.tbAPFullyPaidToVendor.Size = new System.Drawing.Size(105, 20);
-            this.tbAPFullyPaidToVendor.TabIndex = 4;
-            // 
-            // tbAPFullyPaidFromVendor
-            // 
-            this.tbAPFullyPaidFromVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
-            this.tbAPFullyPaidFromVendor.Enabled = false;
-            this.tbAPFullyPaidFromVendor.Location = new System.Drawing.Point(201, 18);
-            this.tbAPFullyPaidFromVendor.MaxLength = 12;
-            this.tbAPFullyPaidFromVendor.Name = "tbAPFullyPaidFromVendor";
-            this.tbAPFullyPaidFromVendor.Size = new System.Drawing.Size(105, 20);
-            this.tbAPFullyPaidFromVendor.TabIndex = 3;
-            // 
-            // chkAP1099CPRSDataThrough
-            // 
-            this.chkAP1099CPRSDataThrough.AutoSize = true;
-            this.chkAP1099CPRSDataThrough.Location = new System.Drawing.Point(14, 135);
-            this.chkAP1099CPRSDataThrough.Name = "chkAP1099CPRSDataThrough";
-            this.chkAP1099CPRSDataThrough.Size = new System.Drawing.Size(128, 17);
-            this.chkAP1099CPRSDataThrough.TabIndex = 12;
-            this.chkAP1099CPRSDataThrough.Text = "1099/CPRS Amounts";
-            this.chkAP1099CPRSDataThrough.UseVisualStyleBackColor = true;
-            this.chkAP1099CPRSDataThrough.CheckedChanged += new System.EventHandler(this.chkAP1099CPRSDataThrough_CheckedChanged);
-            // 
-            // chkAPDeletedAndPostedBatches
-            // 
-            this.chkAPDeletedAndPostedBatches.AutoSize = true;
-            this.chkAPDeletedAndPostedBatches.Location = new System.Drawing.Point(15, 304);
-            this.chkAPDeletedAndPostedBatches.Name = "chkAPDeletedAndPostedBatches";
-            this.chkAPDeletedAndPostedBatches.Size = new System.Drawing.Size(162, 17);
-            this.chkAPDeletedAndPostedBatches.TabIndex = 39;
-            this.chkAPDeletedAndPostedBatches.Text = "Deleted and Posted Batches";
-            this.chkAPDeletedAndPostedBatches.UseVisualStyleBackColor = true;
-            this.chkAPDeletedAndPostedBatches.CheckedChanged += new System.EventHandler(this.chkAPDeletedAndPostedBatches_CheckedChanged);
-            // 
-            // chkAPPostingErrors
-            // 
-            this.chkAPPostingErrors.AutoSize = true;
-            this.chkAPPostingErrors.Location = new System.Drawing.Point(14, 243);
-            this.chkAPPostingErrors.Name = "chkAPPostingErrors";
-            this.chkAPPostingErrors.Size = new System.Drawing.Size(91, 17);
-            this.chkAPPostingErrors.TabIndex = 31;
-            this.chkAPPostingErrors.Text = "Posting Errors";
-            this.chkAPPostingErrors.UseVisualStyleBackColor = true;
-            this.chkAPPostingErrors.CheckedChanged += new System.EventHandler(this.chkAPPostingErrors_CheckedChanged);
-            // 
-            // chkAPPrintedPostingJournals
-            // 
-            this.chkAPPrintedPostingJournals.AutoSize = true;
-            this.chkAPPrintedPostingJournals.Location = new System.Drawing.Point(14, 167);
-            this.chkAPPrintedPostingJournals.Name = "chkAPPrintedPostingJournals";
-            this.chkAPPrintedPostingJournals.Size = new System.Drawing.Size(103, 17);
-            this.chkAPPrintedPostingJournals.TabIndex = 20;
-            this.chkAPPrintedPostingJournals.Text = "Posting Journals";
-            this.chkAPPrintedPostingJournals.UseVisualStyleBackColor = true;
-            this.chkAPPrintedPostingJournals.CheckedChanged += new System.EventHandler(this.chkAPPrintedPostingJournals_CheckedChanged);
-            // 
-            // chkAPVendorComments
-            // 
-            this.chkAPVendorComments.AutoSize = true;
-            this.chkAPVendorComments.Location = new System.Drawing.Point(14, 73);
-            this.chkAPVendorComments.Name = "chkAPVendorComments";
-            this.chkAPVendorComments.Size = new System.Drawing.Size(112, 17);
-            this.chkAPVendorComments.TabIndex = 7;
-            this.chkAPVendorComments.Text = "Vendor Comments";
-            this.chkAPVendorComments.UseVisualStyleBackColor = true;
-            this.chkAPVendorComments.CheckedChanged += new System.EventHandler(this.chkAPVendorComments_CheckedChanged);
-            // 
-            // chkAPFullyPaidDocuments
-            // 
-            this.chkAPFullyPaidDocuments.AutoSize = true;
-            this.chkAPFullyPaidDocuments.Location = new System.Drawing.Point(14, 17);
-            this.chkAPFullyPaidDocuments.Name = "chkAPFullyPaidDocuments";
-            this.chkAPFullyPaidDocuments.Size = new System.Drawing.Size(128, 17);
-            this.chkAPFullyPaidDocuments.TabIndex = 0;
-            this.chkAPFullyPaidDocuments.Text = "Fully Paid Documents";
-            this.chkAPFullyPaidDocuments.UseVisualStyleBackColor = true;
-            this.chkAPFullyPaidDocuments.CheckedChanged += new System.EventHandler(this.chkAPFullyPaidDocuments_CheckedChanged);
-            // 
-            // tabPageAR
-            // 
-            this.tabPageAR.BackColor = System.Drawing.SystemColors.Control;
-            this.tabPageAR.Controls.Add(this.fndARDeletedAndPostedBatchesRefundsThrough);
-            this.tabPageAR.Controls.Add(this.fndARDeletedAndPostedBatchesAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.fndARDeletedAndPostedBatchesReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.fndARDeletedAndPostedBatchesInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.fndARPostingErrorsRefundsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPostingErrorsAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPostingErrorsReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPostingErrorsInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.fndARPrintedPostingJournalsRevaluationThrough);
-            this.tabPageAR.Controls.Add(this.fndARPrintedPostingJournalsRefundsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPrintedPostingJournalsAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPrintedPostingJournalsReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.fndARPrintedPostingJournalsInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.chkARIncludeUnprintedPostingJournals);
-            this.tabPageAR.Controls.Add(this.dtARStatementDataThrough);
-            this.tabPageAR.Controls.Add(this.lblARDeletedAndPostedBatchesThroughBatchNumber);
-            this.tabPageAR.Controls.Add(this.lblARPrintedPostingJournalsThroughPostingSequence);
-            this.tabPageAR.Controls.Add(this.lblARPostingErrorsThroughPostingSequence);
-            this.tabPageAR.Controls.Add(this.tbARDeletedAndPostedBatchesRefundsThrough);
-            this.tabPageAR.Controls.Add(this.tbARDeletedAndPostedBatchesAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.tbARDeletedAndPostedBatchesReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.tbARDeletedAndPostedBatchesInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.chkARDeletedAndPostedBatchesRefunds);
-            this.tabPageAR.Controls.Add(this.chkARDeletedAndPostedBatchesAdjustments);
-            this.tabPageAR.Controls.Add(this.chkARDeletedAndPostedBatchesReceipts);
-            this.tabPageAR.Controls.Add(this.chkARDeletedAndPostedBatchesInvoices);
-            this.tabPageAR.Controls.Add(this.tbARPostingErrorsRefundsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPostingErrorsAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPostingErrorsReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPostingErrorsInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.chkARPostingErrorsRefunds);
-            this.tabPageAR.Controls.Add(this.chkARPostingErrorsAdjustments);
-            this.tabPageAR.Controls.Add(this.chkARPostingErrorsReceipts);
-            this.tabPageAR.Controls.Add(this.chkARPostingErrorsInvoices);
-            this.tabPageAR.Controls.Add(this.tbARPrintedPostingJournalsRevaluationThrough);
-            this.tabPageAR.Controls.Add(this.tbARPrintedPostingJournalsRefundsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPrintedPostingJournalsAdjustmentsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPrintedPostingJournalsReceiptsThrough);
-            this.tabPageAR.Controls.Add(this.tbARPrintedPostingJournalsInvoicesThrough);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournalsRevaluation);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournalsRefunds);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournalsAdjustments);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournalsReceipts);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournalsInvoices);
-            this.tabPageAR.Controls.Add(this.lblARCustomerCommentsThrough);
-            this.tabPageAR.Controls.Add(this.dtARCustomerCommentsThrough);
-            this.tabPageAR.Controls.Add(this.tbARCustomerCommentsToCustomer);
-            this.tabPageAR.Controls.Add(this.tbARCustomerCommentsFromCustomer);
-            this.tabPageAR.Controls.Add(this.dtARFullyPaidThrough);
-            this.tabPageAR.Controls.Add(this.lblARFullyPaidThrough);
-            this.tabPageAR.Controls.Add(this.lblARTo);
-            this.tabPageAR.Controls.Add(this.lblARFrom);
-            this.tabPageAR.Controls.Add(this.tbARFullyPaidToCustomer);
-            this.tabPageAR.Controls.Add(this.tbARFullyPaidFromCustomer);
-            this.tabPageAR.Controls.Add(this.chkARStatementDataThrough);
-            this.tabPageAR.Controls.Add(this.chkARDeletedAndPostedBatches);
-            this.tabPageAR.Controls.Add(this.chkARPostingErrors);
-            this.tabPageAR.Controls.Add(this.chkARPrintedPostingJournals);
-            this.tabPageAR.Controls.Add(this.chkARCustomerComments);
-            this.tabPageAR.Controls.Add(this.chkARFullyPaidDocuments);
-            this.tabPageAR.Location = new System.Drawing.Point(4, 22);
-            this.tabPageAR.Name = "tabPageAR";
-            this.tabPageAR.Size = new System.Drawing.Size(635, 425);
-            this.tabPageAR.TabIndex = 3;
-            this.tabPageAR.Text = "AR";
-            this.tabPageAR.ToolTipText = "Accounts Receivable";
-            // 
-            // fndARDeletedAndPostedBatchesRefundsThrough
-            // 
-            this.fndARDeletedAndPostedBatchesRefundsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARDeletedAndPostedBatchesRefundsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARDeletedAndPostedBatchesRefundsThrough.Image")));
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Location = new System.Drawing.Point(521, 291);
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Name = "fndARDeletedAndPostedBatchesRefundsThrough";
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARDeletedAndPostedBatchesRefundsThrough.TabIndex = 59;
-            this.fndARDeletedAndPostedBatchesRefundsThrough.TabStop = false;
-            this.fndARDeletedAndPostedBatchesRefundsThrough.Click += new System.EventHandler(this.fndARDeletedAndPostedBatchesRefundsThrough_Click);
-            // 
-            // fndARDeletedAndPostedBatchesAdjustmentsThrough
-            // 
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARDeletedAndPostedBatchesAdjustmentsThrough.Image")));
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Location = new System.Drawing.Point(430, 291);
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Name = "fndARDeletedAndPostedBatchesAdjustmentsThrough";
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 58;
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.TabStop = false;
-            this.fndARDeletedAndPostedBatchesAdjustmentsThrough.Click += new System.EventHandler(this.fndARDeletedAndPostedBatchesAdjustmentsThrough_Click);
-            // 
-            // fndARDeletedAndPostedBatchesReceiptsThrough
-            // 
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARDeletedAndPostedBatchesReceiptsThrough.Image")));
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Location = new System.Drawing.Point(337, 291);
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Name = "fndARDeletedAndPostedBatchesReceiptsThrough";
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.TabIndex = 57;
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.TabStop = false;
-            this.fndARDeletedAndPostedBatchesReceiptsThrough.Click += new System.EventHandler(this.fndARDeletedAndPostedBatchesReceiptsThrough_Click);
-            // 
-            // fndARDeletedAndPostedBatchesInvoicesThrough
-            // 
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARDeletedAndPostedBatchesInvoicesThrough.Image")));
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Location = new System.Drawing.Point(247, 291);
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Name = "fndARDeletedAndPostedBatchesInvoicesThrough";
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.TabIndex = 56;
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.TabStop = false;
-            this.fndARDeletedAndPostedBatchesInvoicesThrough.Click += new System.EventHandler(this.fndARDeletedAndPostedBatchesInvoicesThrough_Click);
-            // 
-            // fndARPostingErrorsRefundsThrough
-            // 
-            this.fndARPostingErrorsRefundsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPostingErrorsRefundsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPostingErrorsRefundsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPostingErrorsRefundsThrough.Image")));
-            this.fndARPostingErrorsRefundsThrough.Location = new System.Drawing.Point(521, 239);
-            this.fndARPostingErrorsRefundsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPostingErrorsRefundsThrough.Name = "fndARPostingErrorsRefundsThrough";
-            this.fndARPostingErrorsRefundsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPostingErrorsRefundsThrough.TabIndex = 55;
-            this.fndARPostingErrorsRefundsThrough.TabStop = false;
-            this.fndARPostingErrorsRefundsThrough.Click += new System.EventHandler(this.fndARPostingErrorsRefundsThrough_Click);
-            // 
-            // fndARPostingErrorsAdjustmentsThrough
-            // 
-            this.fndARPostingErrorsAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPostingErrorsAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPostingErrorsAdjustmentsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPostingErrorsAdjustmentsThrough.Image")));
-            this.fndARPostingErrorsAdjustmentsThrough.Location = new System.Drawing.Point(430, 239);
-            this.fndARPostingErrorsAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPostingErrorsAdjustmentsThrough.Name = "fndARPostingErrorsAdjustmentsThrough";
-            this.fndARPostingErrorsAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPostingErrorsAdjustmentsThrough.TabIndex = 54;
-            this.fndARPostingErrorsAdjustmentsThrough.TabStop = false;
-            this.fndARPostingErrorsAdjustmentsThrough.Click += new System.EventHandler(this.fndARPostingErrorsAdjustmentsThrough_Click);
-            // 
-            // fndARPostingErrorsReceiptsThrough
-            // 
-            this.fndARPostingErrorsReceiptsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPostingErrorsReceiptsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPostingErrorsReceiptsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPostingErrorsReceiptsThrough.Image")));
-            this.fndARPostingErrorsReceiptsThrough.Location = new System.Drawing.Point(337, 239);
-            this.fndARPostingErrorsReceiptsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPostingErrorsReceiptsThrough.Name = "fndARPostingErrorsReceiptsThrough";
-            this.fndARPostingErrorsReceiptsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPostingErrorsReceiptsThrough.TabIndex = 53;
-            this.fndARPostingErrorsReceiptsThrough.TabStop = false;
-            this.fndARPostingErrorsReceiptsThrough.Click += new System.EventHandler(this.fndARPostingErrorsReceiptsThrough_Click);
-            // 
-            // fndARPostingErrorsInvoicesThrough
-            // 
-            this.fndARPostingErrorsInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPostingErrorsInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPostingErrorsInvoicesThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPostingErrorsInvoicesThrough.Image")));
-            this.fndARPostingErrorsInvoicesThrough.Location = new System.Drawing.Point(247, 239);
-            this.fndARPostingErrorsInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPostingErrorsInvoicesThrough.Name = "fndARPostingErrorsInvoicesThrough";
-            this.fndARPostingErrorsInvoicesThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPostingErrorsInvoicesThrough.TabIndex = 52;
-            this.fndARPostingErrorsInvoicesThrough.TabStop = false;
-            this.fndARPostingErrorsInvoicesThrough.Click += new System.EventHandler(this.fndARPostingErrorsInvoicesThrough_Click);
-            // 
-            // fndARPrintedPostingJournalsRevaluationThrough
-            // 
-            this.fndARPrintedPostingJournalsRevaluationThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPrintedPostingJournalsRevaluationThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPrintedPostingJournalsRevaluationThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPrintedPostingJournalsRevaluationThrough.Image")));
-            this.fndARPrintedPostingJournalsRevaluationThrough.Location = new System.Drawing.Point(610, 162);
-            this.fndARPrintedPostingJournalsRevaluationThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPrintedPostingJournalsRevaluationThrough.Name = "fndARPrintedPostingJournalsRevaluationThrough";
-            this.fndARPrintedPostingJournalsRevaluationThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPrintedPostingJournalsRevaluationThrough.TabIndex = 51;
-            this.fndARPrintedPostingJournalsRevaluationThrough.TabStop = false;
-            this.fndARPrintedPostingJournalsRevaluationThrough.Click += new System.EventHandler(this.fndARPrintedPostingJournalsRevaluationThrough_Click);
-            // 
-            // fndARPrintedPostingJournalsRefundsThrough
-            // 
-            this.fndARPrintedPostingJournalsRefundsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPrintedPostingJournalsRefundsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPrintedPostingJournalsRefundsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPrintedPostingJournalsRefundsThrough.Image")));
-            this.fndARPrintedPostingJournalsRefundsThrough.Location = new System.Drawing.Point(521, 162);
-            this.fndARPrintedPostingJournalsRefundsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPrintedPostingJournalsRefundsThrough.Name = "fndARPrintedPostingJournalsRefundsThrough";
-            this.fndARPrintedPostingJournalsRefundsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPrintedPostingJournalsRefundsThrough.TabIndex = 50;
-            this.fndARPrintedPostingJournalsRefundsThrough.TabStop = false;
-            this.fndARPrintedPostingJournalsRefundsThrough.Click += new System.EventHandler(this.fndARPrintedPostingJournalsRefundsThrough_Click);
-            // 
-            // fndARPrintedPostingJournalsAdjustmentsThrough
-            // 
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPrintedPostingJournalsAdjustmentsThrough.Image")));
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Location = new System.Drawing.Point(430, 162);
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Name = "fndARPrintedPostingJournalsAdjustmentsThrough";
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.TabIndex = 49;
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.TabStop = false;
-            this.fndARPrintedPostingJournalsAdjustmentsThrough.Click += new System.EventHandler(this.fndARPrintedPostingJournalsAdjustmentsThrough_Click);
-            // 
-            // fndARPrintedPostingJournalsReceiptsThrough
-            // 
-            this.fndARPrintedPostingJournalsReceiptsThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPrintedPostingJournalsReceiptsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPrintedPostingJournalsReceiptsThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPrintedPostingJournalsReceiptsThrough.Image")));
-            this.fndARPrintedPostingJournalsReceiptsThrough.Location = new System.Drawing.Point(337, 162);
-            this.fndARPrintedPostingJournalsReceiptsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPrintedPostingJournalsReceiptsThrough.Name = "fndARPrintedPostingJournalsReceiptsThrough";
-            this.fndARPrintedPostingJournalsReceiptsThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPrintedPostingJournalsReceiptsThrough.TabIndex = 48;
-            this.fndARPrintedPostingJournalsReceiptsThrough.TabStop = false;
-            this.fndARPrintedPostingJournalsReceiptsThrough.Click += new System.EventHandler(this.fndARPrintedPostingJournalsReceiptsThrough_Click);
-            // 
-            // fndARPrintedPostingJournalsInvoicesThrough
-            // 
-            this.fndARPrintedPostingJournalsInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
-            this.fndARPrintedPostingJournalsInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
-            this.fndARPrintedPostingJournalsInvoicesThrough.Image = ((System.Drawing.Image)(resourceManager.GetObject("fndARPrintedPostingJournalsInvoicesThrough.Image")));
-            this.fndARPrintedPostingJournalsInvoicesThrough.Location = new System.Drawing.Point(247, 162);
-            this.fndARPrintedPostingJournalsInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.fndARPrintedPostingJournalsInvoicesThrough.Name = "fndARPrintedPostingJournalsInvoicesThrough";
-            this.fndARPrintedPostingJournalsInvoicesThrough.Size = new System.Drawing.Size(23, 21);
-            this.fndARPrintedPostingJournalsInvoicesThrough.TabIndex = 47;
-            this.fndARPrintedPostingJournalsInvoicesThrough.TabStop = false;
-            this.fndARPrintedPostingJournalsInvoicesThrough.Click += new System.EventHandler(this.fndARPrintedPostingJournalsInvoicesThrough_Click);
-            // 
-            // chkARIncludeUnprintedPostingJournals
-            // 
-            this.chkARIncludeUnprintedPostingJournals.AutoSize = true;
-            this.chkARIncludeUnprintedPostingJournals.Enabled = false;
-            this.chkARIncludeUnprintedPostingJournals.Location = new System.Drawing.Point(182, 186);
-            this.chkARIncludeUnprintedPostingJournals.Name = "chkARIncludeUnprintedPostingJournals";
-            this.chkARIncludeUnprintedPostingJournals.Size = new System.Drawing.Size(190, 17);
-            this.chkARIncludeUnprintedPostingJournals.TabIndex = 24;
-            this.chkARIncludeUnprintedPostingJournals.Text = "Include Unprinted Posting Journals";
-            this.chkARIncludeUnprintedPostingJournals.UseVisualStyleBackColor = true;
-            // 
-            // dtARStatementDataThrough
-            // 
-            this.dtARStatementDataThrough.Enabled = false;
-            this.dtARStatementDataThrough.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtARStatementDataThrough.Location = new System.Drawing.Point(182, 323);
-            this.dtARStatementDataThrough.Name = "dtARStatementDataThrough";
-            this.dtARStatementDataThrough.Size = new System.Drawing.Size(105, 20);
-            this.dtARStatementDataThrough.TabIndex = 46;
-            // 
-            // lblARDeletedAndPostedBatchesThroughBatchNumber
-            // 
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.AutoSize = true;
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.Location = new System.Drawing.Point(27, 292);
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.Name = "lblARDeletedAndPostedBatchesThroughBatchNumber";
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.Size = new System.Drawing.Size(118, 13);
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.TabIndex = 40;
-            this.lblARDeletedAndPostedBatchesThroughBatchNumber.Text = "Through Batch Number";
-            // 
-            // lblARPrintedPostingJournalsThroughPostingSequence
-            // 
-            this.lblARPrintedPostingJournalsThroughPostingSequence.AutoSize = true;
-            this.lblARPrintedPostingJournalsThroughPostingSequence.Location = new System.Drawing.Point(35, 163);
-            this.lblARPrintedPostingJournalsThroughPostingSequence.Name = "lblARPrintedPostingJournalsThroughPostingSequence";
-            this.lblARPrintedPostingJournalsThroughPostingSequence.Size = new System.Drawing.Size(137, 13);
-            this.lblARPrintedPostingJournalsThroughPostingSequence.TabIndex = 18;
-            this.lblARPrintedPostingJournalsThroughPostingSequence.Text = "Through Posting Sequence";
-            // 
-            // lblARPostingErrorsThroughPostingSequence
-            // 
-            this.lblARPostingErrorsThroughPostingSequence.AutoSize = true;
-            this.lblARPostingErrorsThroughPostingSequence.Location = new System.Drawing.Point(27, 240);
-            this.lblARPostingErrorsThroughPostingSequence.Name = "lblARPostingErrorsThroughPostingSequence";
-            this.lblARPostingErrorsThroughPostingSequence.Size = new System.Drawing.Size(137, 13);
-            this.lblARPostingErrorsThroughPostingSequence.TabIndex = 30;
-            this.lblARPostingErrorsThroughPostingSequence.Text = "Through Posting Sequence";
-            // 
-            // tbARDeletedAndPostedBatchesRefundsThrough
-            // 
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Enabled = false;
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Location = new System.Drawing.Point(456, 289);
-            this.tbARDeletedAndPostedBatchesRefundsThrough.MaxLength = 10;
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Name = "tbARDeletedAndPostedBatchesRefundsThrough";
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARDeletedAndPostedBatchesRefundsThrough.TabIndex = 44;
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Text = "999999999";
-            this.tbARDeletedAndPostedBatchesRefundsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARDeletedAndPostedBatchesRefundsThrough_Validating);
-            // 
-            // tbARDeletedAndPostedBatchesAdjustmentsThrough
-            // 
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Enabled = false;
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Location = new System.Drawing.Point(365, 289);
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.MaxLength = 10;
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Name = "tbARDeletedAndPostedBatchesAdjustmentsThrough";
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 43;
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Text = "999999999";
-            this.tbARDeletedAndPostedBatchesAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARDeletedAndPostedBatchesAdjustmentsThrough_Validating);
-            // 
-            // tbARDeletedAndPostedBatchesReceiptsThrough
-            // 
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Enabled = false;
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Location = new System.Drawing.Point(272, 289);
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.MaxLength = 10;
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Name = "tbARDeletedAndPostedBatchesReceiptsThrough";
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.TabIndex = 42;
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Text = "999999999";
-            this.tbARDeletedAndPostedBatchesReceiptsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARDeletedAndPostedBatchesReceiptsThrough_Validating);
-            // 
-            // tbARDeletedAndPostedBatchesInvoicesThrough
-            // 
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Enabled = false;
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Location = new System.Drawing.Point(182, 289);
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.MaxLength = 10;
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Name = "tbARDeletedAndPostedBatchesInvoicesThrough";
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.TabIndex = 41;
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Text = "999999999";
-            this.tbARDeletedAndPostedBatchesInvoicesThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARDeletedAndPostedBatchesInvoicesThrough_Validating);
-            // 
-            // chkARDeletedAndPostedBatchesRefunds
-            // 
-            this.chkARDeletedAndPostedBatchesRefunds.AutoSize = true;
-            this.chkARDeletedAndPostedBatchesRefunds.Enabled = false;
-            this.chkARDeletedAndPostedBatchesRefunds.Location = new System.Drawing.Point(456, 266);
-            this.chkARDeletedAndPostedBatchesRefunds.Name = "chkARDeletedAndPostedBatchesRefunds";
-            this.chkARDeletedAndPostedBatchesRefunds.Size = new System.Drawing.Size(66, 17);
-            this.chkARDeletedAndPostedBatchesRefunds.TabIndex = 39;
-            this.chkARDeletedAndPostedBatchesRefunds.Text = "Refunds";
-            this.chkARDeletedAndPostedBatchesRefunds.UseVisualStyleBackColor = true;
-            this.chkARDeletedAndPostedBatchesRefunds.CheckedChanged += new System.EventHandler(this.chkARDeletedAndPostedBatchesRefunds_CheckedChanged);
-            // 
-            // chkARDeletedAndPostedBatchesAdjustments
-            // 
-            this.chkARDeletedAndPostedBatchesAdjustments.AutoSize = true;
-            this.chkARDeletedAndPostedBatchesAdjustments.Enabled = false;
-            this.chkARDeletedAndPostedBatchesAdjustments.Location = new System.Drawing.Point(365, 266);
-            this.chkARDeletedAndPostedBatchesAdjustments.Name = "chkARDeletedAndPostedBatchesAdjustments";
-            this.chkARDeletedAndPostedBatchesAdjustments.Size = new System.Drawing.Size(83, 17);
-            this.chkARDeletedAndPostedBatchesAdjustments.TabIndex = 38;
-            this.chkARDeletedAndPostedBatchesAdjustments.Text = "Adjustments";
-            this.chkARDeletedAndPostedBatchesAdjustments.UseVisualStyleBackColor = true;
-            this.chkARDeletedAndPostedBatchesAdjustments.CheckedChanged += new System.EventHandler(this.chkARDeletedAndPostedBatchesAdjustments_CheckedChanged);
-            // 
-            // chkARDeletedAndPostedBatchesReceipts
-            // 
-            this.chkARDeletedAndPostedBatchesReceipts.AutoSize = true;
-            this.chkARDeletedAndPostedBatchesReceipts.Enabled = false;
-            this.chkARDeletedAndPostedBatchesReceipts.Location = new System.Drawing.Point(272, 266);
-            this.chkARDeletedAndPostedBatchesReceipts.Name = "chkARDeletedAndPostedBatchesReceipts";
-            this.chkARDeletedAndPostedBatchesReceipts.Size = new System.Drawing.Size(68, 17);
-            this.chkARDeletedAndPostedBatchesReceipts.TabIndex = 37;
-            this.chkARDeletedAndPostedBatchesReceipts.Text = "Receipts";
-            this.chkARDeletedAndPostedBatchesReceipts.UseVisualStyleBackColor = true;
-            this.chkARDeletedAndPostedBatchesReceipts.CheckedChanged += new System.EventHandler(this.chkARDeletedAndPostedBatchesReceipts_CheckedChanged);
-            // 
-            // chkARDeletedAndPostedBatchesInvoices
-            // 
-            this.chkARDeletedAndPostedBatchesInvoices.AutoSize = true;
-            this.chkARDeletedAndPostedBatchesInvoices.Enabled = false;
-            this.chkARDeletedAndPostedBatchesInvoices.Location = new System.Drawing.Point(182, 266);
-            this.chkARDeletedAndPostedBatchesInvoices.Name = "chkARDeletedAndPostedBatchesInvoices";
-            this.chkARDeletedAndPostedBatchesInvoices.Size = new System.Drawing.Size(66, 17);
-            this.chkARDeletedAndPostedBatchesInvoices.TabIndex = 36;
-            this.chkARDeletedAndPostedBatchesInvoices.Text = "Invoices";
-            this.chkARDeletedAndPostedBatchesInvoices.UseVisualStyleBackColor = true;
-            this.chkARDeletedAndPostedBatchesInvoices.CheckedChanged += new System.EventHandler(this.chkARDeletedAndPostedBatchesInvoices_CheckedChanged);
-            // 
-            // tbARPostingErrorsRefundsThrough
-            // 
-            this.tbARPostingErrorsRefundsThrough.Enabled = false;
-            this.tbARPostingErrorsRefundsThrough.Location = new System.Drawing.Point(456, 237);
-            this.tbARPostingErrorsRefundsThrough.MaxLength = 10;
-            this.tbARPostingErrorsRefundsThrough.Name = "tbARPostingErrorsRefundsThrough";
-            this.tbARPostingErrorsRefundsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPostingErrorsRefundsThrough.TabIndex = 34;
-            this.tbARPostingErrorsRefundsThrough.Text = "999999999";
-            this.tbARPostingErrorsRefundsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPostingErrorsRefundsThrough_Validating);
-            // 
-            // tbARPostingErrorsAdjustmentsThrough
-            // 
-            this.tbARPostingErrorsAdjustmentsThrough.Enabled = false;
-            this.tbARPostingErrorsAdjustmentsThrough.Location = new System.Drawing.Point(365, 237);
-            this.tbARPostingErrorsAdjustmentsThrough.MaxLength = 10;
-            this.tbARPostingErrorsAdjustmentsThrough.Name = "tbARPostingErrorsAdjustmentsThrough";
-            this.tbARPostingErrorsAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPostingErrorsAdjustmentsThrough.TabIndex = 33;
-            this.tbARPostingErrorsAdjustmentsThrough.Text = "999999999";
-            this.tbARPostingErrorsAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPostingErrorsAdjustmentsThrough_Validating);
-            // 
-            // tbARPostingErrorsReceiptsThrough
-            // 
-            this.tbARPostingErrorsReceiptsThrough.Enabled = false;
-            this.tbARPostingErrorsReceiptsThrough.Location = new System.Drawing.Point(272, 237);
-            this.tbARPostingErrorsReceiptsThrough.MaxLength = 10;
-            this.tbARPostingErrorsReceiptsThrough.Name = "tbARPostingErrorsReceiptsThrough";
-            this.tbARPostingErrorsReceiptsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPostingErrorsReceiptsThrough.TabIndex = 32;
-            this.tbARPostingErrorsReceiptsThrough.Text = "999999999";
-            this.tbARPostingErrorsReceiptsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPostingErrorsReceiptsThrough_Validating);
-            // 
-            // tbARPostingErrorsInvoicesThrough
-            // 
-            this.tbARPostingErrorsInvoicesThrough.Enabled = false;
-            this.tbARPostingErrorsInvoicesThrough.Location = new System.Drawing.Point(182, 237);
-            this.tbARPostingErrorsInvoicesThrough.MaxLength = 10;
-            this.tbARPostingErrorsInvoicesThrough.Name = "tbARPostingErrorsInvoicesThrough";
-            this.tbARPostingErrorsInvoicesThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPostingErrorsInvoicesThrough.TabIndex = 31;
-            this.tbARPostingErrorsInvoicesThrough.Text = "999999999";
-            this.tbARPostingErrorsInvoicesThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPostingErrorsInvoicesThrough_Validating);
-            // 
-            // chkARPostingErrorsRefunds
-            // 
-            this.chkARPostingErrorsRefunds.AutoSize = true;
-            this.chkARPostingErrorsRefunds.Enabled = false;
-            this.chkARPostingErrorsRefunds.Location = new System.Drawing.Point(456, 214);
-            this.chkARPostingErrorsRefunds.Name = "chkARPostingErrorsRefunds";
-            this.chkARPostingErrorsRefunds.Size = new System.Drawing.Size(66, 17);
-            this.chkARPostingErrorsRefunds.TabIndex = 29;
-            this.chkARPostingErrorsRefunds.Text = "Refunds";
-            this.chkARPostingErrorsRefunds.UseVisualStyleBackColor = true;
-            this.chkARPostingErrorsRefunds.CheckedChanged += new System.EventHandler(this.chkARPostingErrorsRefunds_CheckedChanged);
-            // 
-            // chkARPostingErrorsAdjustments
-            // 
-            this.chkARPostingErrorsAdjustments.AutoSize = true;
-            this.chkARPostingErrorsAdjustments.Enabled = false;
-            this.chkARPostingErrorsAdjustments.Location = new System.Drawing.Point(365, 214);
-            this.chkARPostingErrorsAdjustments.Name = "chkARPostingErrorsAdjustments";
-            this.chkARPostingErrorsAdjustments.Size = new System.Drawing.Size(83, 17);
-            this.chkARPostingErrorsAdjustments.TabIndex = 28;
-            this.chkARPostingErrorsAdjustments.Text = "Adjustments";
-            this.chkARPostingErrorsAdjustments.UseVisualStyleBackColor = true;
-            this.chkARPostingErrorsAdjustments.CheckedChanged += new System.EventHandler(this.chkARPostingErrorsAdjustments_CheckedChanged);
-            // 
-            // chkARPostingErrorsReceipts
-            // 
-            this.chkARPostingErrorsReceipts.AutoSize = true;
-            this.chkARPostingErrorsReceipts.Enabled = false;
-            this.chkARPostingErrorsReceipts.Location = new System.Drawing.Point(272, 214);
-            this.chkARPostingErrorsReceipts.Name = "chkARPostingErrorsReceipts";
-            this.chkARPostingErrorsReceipts.Size = new System.Drawing.Size(68, 17);
-            this.chkARPostingErrorsReceipts.TabIndex = 27;
-            this.chkARPostingErrorsReceipts.Text = "Receipts";
-            this.chkARPostingErrorsReceipts.UseVisualStyleBackColor = true;
-            this.chkARPostingErrorsReceipts.CheckedChanged += new System.EventHandler(this.chkARPostingErrorsReceipts_CheckedChanged);
-            // 
-            // chkARPostingErrorsInvoices
-            // 
-            this.chkARPostingErrorsInvoices.AutoSize = true;
-            this.chkARPostingErrorsInvoices.Enabled = false;
-            this.chkARPostingErrorsInvoices.Location = new System.Drawing.Point(182, 214);
-            this.chkARPostingErrorsInvoices.Name = "chkARPostingErrorsInvoices";
-            this.chkARPostingErrorsInvoices.Size = new System.Drawing.Size(66, 17);
-            this.chkARPostingErrorsInvoices.TabIndex = 26;
-            this.chkARPostingErrorsInvoices.Text = "Invoices";
-            this.chkARPostingErrorsInvoices.UseVisualStyleBackColor = true;
-            this.chkARPostingErrorsInvoices.CheckedChanged += new System.EventHandler(this.chkARPostingErrorsInvoices_CheckedChanged);
-            // 
-            // tbARPrintedPostingJournalsRevaluationThrough
-            // 
-            this.tbARPrintedPostingJournalsRevaluationThrough.Enabled = false;
-            this.tbARPrintedPostingJournalsRevaluationThrough.Location = new System.Drawing.Point(545, 160);
-            this.tbARPrintedPostingJournalsRevaluationThrough.MaxLength = 10;
-            this.tbARPrintedPostingJournalsRevaluationThrough.Name = "tbARPrintedPostingJournalsRevaluationThrough";
-            this.tbARPrintedPostingJournalsRevaluationThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPrintedPostingJournalsRevaluationThrough.TabIndex = 23;
-            this.tbARPrintedPostingJournalsRevaluationThrough.Text = "999999999";
-            this.tbARPrintedPostingJournalsRevaluationThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPrintedPostingJournalsRevaluationThrough_Validating);
-            // 
-            // tbARPrintedPostingJournalsRefundsThrough
-            // 
-            this.tbARPrintedPostingJournalsRefundsThrough.Enabled = false;
-            this.tbARPrintedPostingJournalsRefundsThrough.Location = new System.Drawing.Point(456, 160);
-            this.tbARPrintedPostingJournalsRefundsThrough.MaxLength = 10;
-            this.tbARPrintedPostingJournalsRefundsThrough.Name = "tbARPrintedPostingJournalsRefundsThrough";
-            this.tbARPrintedPostingJournalsRefundsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPrintedPostingJournalsRefundsThrough.TabIndex = 22;
-            this.tbARPrintedPostingJournalsRefundsThrough.Text = "999999999";
-            this.tbARPrintedPostingJournalsRefundsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPrintedPostingJournalsRefundsThrough_Validating);
-            // 
-            // tbARPrintedPostingJournalsAdjustmentsThrough
-            // 
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Enabled = false;
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Location = new System.Drawing.Point(365, 160);
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.MaxLength = 10;
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Name = "tbARPrintedPostingJournalsAdjustmentsThrough";
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Size = new System.Drawing.Size(64, 20);
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.TabIndex = 21;
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Text = "999999999";
-            this.tbARPrintedPostingJournalsAdjustmentsThrough.Validating += new System.ComponentModel.CancelEventHandler(this.tbARPrintedPostingJournalsAdjustmentsThrough_Validating);
-            // 
-            // tbARPrintedPostingJournalsReceiptsThrough
-            // 
-            this.tbARPrintedPostingJournalsReceiptsThrough.Enabled = false;
-            this.tbARPrintedPostingJournalsReceiptsThrough.Location = new System.Drawing.Point(272, 160);
-            this.tbARPrintedPostingJournalsReceiptsThrough.MaxLength = 10;
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
+            this.btnClearHistory = new System.Windows.Forms.Button();
+            this.grpDatabase = new System.Windows.Forms.GroupBox();
+            this.btnDisconnect = new System.Windows.Forms.Button();
+            this.cbDatabaseName = new System.Windows.Forms.ComboBox();
+            this.lblDatabase = new System.Windows.Forms.Label();
+            this.btnConnect = new System.Windows.Forms.Button();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.settingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.closeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.userGuideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.licenseInformationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.checkForProductUpdatesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.btnViewLogs = new System.Windows.Forms.Button();
+            this.grpCopyRight = new System.Windows.Forms.GroupBox();
+            this.lblLicenseRestrictions = new System.Windows.Forms.Label();
+            this.lblLicensee = new System.Windows.Forms.Label();
+            this.lblLicensedTo = new System.Windows.Forms.Label();
+            this.pictureBox1 = new System.Windows.Forms.PictureBox();
+            this.openLogFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.tabApps = new System.Windows.Forms.TabControl();
+            this.tabPageAP = new System.Windows.Forms.TabPage();
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPostingErrorsAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPostingErrorsPaymentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPostingErrorsInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPrintedPostingJournalsRevaluationThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPrintedPostingJournalsPaymentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndAPPrintedPostingJournalsInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.chkAPIncludeUnprintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.lbAP1099CPRSThroughYear = new System.Windows.Forms.Label();
+            this.lbAP1099CPRSThroughPeriod = new System.Windows.Forms.Label();
+            this.tbAP1099CPRSThroughPeriod = new System.Windows.Forms.TextBox();
+            this.tbAP1099CPRSThroughYear = new System.Windows.Forms.TextBox();
+            this.tbAP1099CPRSToVendor = new System.Windows.Forms.TextBox();
+            this.tbAP1099CPRSFromVendor = new System.Windows.Forms.TextBox();
+            this.lblAPDeletedAndPostedBatchesThroughBatchNumber = new System.Windows.Forms.Label();
+            this.lblAPPrintedPostingJournalsThroughPostingSequence = new System.Windows.Forms.Label();
+            this.lblAPPostingErrorsThroughPostingSequence = new System.Windows.Forms.Label();
+            this.tbAPDeletedAndPostedBatchesAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPDeletedAndPostedBatchesPaymentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPDeletedAndPostedBatchesInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkAPDeletedAndPostedBatchesAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkAPDeletedAndPostedBatchesPayments = new System.Windows.Forms.CheckBox();
+            this.chkAPDeletedAndPostedBatchesInvoices = new System.Windows.Forms.CheckBox();
+            this.tbAPPostingErrorsAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPPostingErrorsPaymentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPPostingErrorsInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkAPPostingErrorsAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkAPPostingErrorsPayments = new System.Windows.Forms.CheckBox();
+            this.chkAPPostingErrorsInvoices = new System.Windows.Forms.CheckBox();
+            this.tbAPPrintedPostingJournalsRevaluationThrough = new System.Windows.Forms.TextBox();
+            this.tbAPPrintedPostingJournalsAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPPrintedPostingJournalsPaymentsThrough = new System.Windows.Forms.TextBox();
+            this.tbAPPrintedPostingJournalsInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkAPPrintedPostingJournalsRevaluation = new System.Windows.Forms.CheckBox();
+            this.chkAPPrintedPostingJournalsAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkAPPrintedPostingJournalsPayments = new System.Windows.Forms.CheckBox();
+            this.chkAPPrintedPostingJournalsInvoices = new System.Windows.Forms.CheckBox();
+            this.lblAPVendorCommentsThrough = new System.Windows.Forms.Label();
+            this.dtAPVendorCommentsThrough = new System.Windows.Forms.DateTimePicker();
+            this.tbAPVendorCommentsToVendor = new System.Windows.Forms.TextBox();
+            this.tbAPVendorCommentsFromVendor = new System.Windows.Forms.TextBox();
+            this.dtAPFullyPaidThrough = new System.Windows.Forms.DateTimePicker();
+            this.lblAPFullyPaidThrough = new System.Windows.Forms.Label();
+            this.lblAPTo = new System.Windows.Forms.Label();
+            this.lblAPFrom = new System.Windows.Forms.Label();
+            this.tbAPFullyPaidToVendor = new System.Windows.Forms.TextBox();
+            this.tbAPFullyPaidFromVendor = new System.Windows.Forms.TextBox();
+            this.chkAP1099CPRSDataThrough = new System.Windows.Forms.CheckBox();
+            this.chkAPDeletedAndPostedBatches = new System.Windows.Forms.CheckBox();
+            this.chkAPPostingErrors = new System.Windows.Forms.CheckBox();
+            this.chkAPPrintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkAPVendorComments = new System.Windows.Forms.CheckBox();
+            this.chkAPFullyPaidDocuments = new System.Windows.Forms.CheckBox();
+            this.tabPageAR = new System.Windows.Forms.TabPage();
+            this.fndARDeletedAndPostedBatchesRefundsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARDeletedAndPostedBatchesAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARDeletedAndPostedBatchesReceiptsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARDeletedAndPostedBatchesInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPostingErrorsRefundsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPostingErrorsAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPostingErrorsReceiptsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPostingErrorsInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPrintedPostingJournalsRevaluationThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPrintedPostingJournalsRefundsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPrintedPostingJournalsAdjustmentsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPrintedPostingJournalsReceiptsThrough = new System.Windows.Forms.PictureBox();
+            this.fndARPrintedPostingJournalsInvoicesThrough = new System.Windows.Forms.PictureBox();
+            this.chkARIncludeUnprintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.dtARStatementDataThrough = new System.Windows.Forms.DateTimePicker();
+            this.lblARDeletedAndPostedBatchesThroughBatchNumber = new System.Windows.Forms.Label();
+            this.lblARPrintedPostingJournalsThroughPostingSequence = new System.Windows.Forms.Label();
+            this.lblARPostingErrorsThroughPostingSequence = new System.Windows.Forms.Label();
+            this.tbARDeletedAndPostedBatchesRefundsThrough = new System.Windows.Forms.TextBox();
+            this.tbARDeletedAndPostedBatchesAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbARDeletedAndPostedBatchesReceiptsThrough = new System.Windows.Forms.TextBox();
+            this.tbARDeletedAndPostedBatchesInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkARDeletedAndPostedBatchesRefunds = new System.Windows.Forms.CheckBox();
+            this.chkARDeletedAndPostedBatchesAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkARDeletedAndPostedBatchesReceipts = new System.Windows.Forms.CheckBox();
+            this.chkARDeletedAndPostedBatchesInvoices = new System.Windows.Forms.CheckBox();
+            this.tbARPostingErrorsRefundsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPostingErrorsAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPostingErrorsReceiptsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPostingErrorsInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkARPostingErrorsRefunds = new System.Windows.Forms.CheckBox();
+            this.chkARPostingErrorsAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkARPostingErrorsReceipts = new System.Windows.Forms.CheckBox();
+            this.chkARPostingErrorsInvoices = new System.Windows.Forms.CheckBox();
+            this.tbARPrintedPostingJournalsRevaluationThrough = new System.Windows.Forms.TextBox();
+            this.tbARPrintedPostingJournalsRefundsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPrintedPostingJournalsAdjustmentsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPrintedPostingJournalsReceiptsThrough = new System.Windows.Forms.TextBox();
+            this.tbARPrintedPostingJournalsInvoicesThrough = new System.Windows.Forms.TextBox();
+            this.chkARPrintedPostingJournalsRevaluation = new System.Windows.Forms.CheckBox();
+            this.chkARPrintedPostingJournalsRefunds = new System.Windows.Forms.CheckBox();
+            this.chkARPrintedPostingJournalsAdjustments = new System.Windows.Forms.CheckBox();
+            this.chkARPrintedPostingJournalsReceipts = new System.Windows.Forms.CheckBox();
+            this.chkARPrintedPostingJournalsInvoices = new System.Windows.Forms.CheckBox();
+            this.lblARCustomerCommentsThrough = new System.Windows.Forms.Label();
+            this.dtARCustomerCommentsThrough = new System.Windows.Forms.DateTimePicker();
+            this.tbARCustomerCommentsToCustomer = new System.Windows.Forms.TextBox();
+            this.tbARCustomerCommentsFromCustomer = new System.Windows.Forms.TextBox();
+            this.dtARFullyPaidThrough = new System.Windows.Forms.DateTimePicker();
+            this.lblARFullyPaidThrough = new System.Windows.Forms.Label();
+            this.lblARTo = new System.Windows.Forms.Label();
+            this.lblARFrom = new System.Windows.Forms.Label();
+            this.tbARFullyPaidToCustomer = new System.Windows.Forms.TextBox();
+            this.tbARFullyPaidFromCustomer = new System.Windows.Forms.TextBox();
+            this.chkARStatementDataThrough = new System.Windows.Forms.CheckBox();
+            this.chkARDeletedAndPostedBatches = new System.Windows.Forms.CheckBox();
+            this.chkARPostingErrors = new System.Windows.Forms.CheckBox();
+            this.chkARPrintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkARCustomerComments = new System.Windows.Forms.CheckBox();
+            this.chkARFullyPaidDocuments = new System.Windows.Forms.CheckBox();
+            this.tabPageGL = new System.Windows.Forms.TabPage();
+            this.fndGLDeletedAndPostedBatchesThrough = new System.Windows.Forms.PictureBox();
+            this.fndGLPrintedPostingJournalsThrough = new System.Windows.Forms.PictureBox();
+            this.chkGLIncludeUnprintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.tbGLDeletedAndPostedBatchesThrough = new System.Windows.Forms.TextBox();
+            this.tbGLPrintedPostingJournalsThrough = new System.Windows.Forms.TextBox();
+            this.chkGLDeletedAndPostedBatches = new System.Windows.Forms.CheckBox();
+            this.chkGLPrintedPostingJournals = new System.Windows.Forms.CheckBox();
+            this.tabPageIC = new System.Windows.Forms.TabPage();
+            this.chkICAlsoClearLotHistoryWithExpiredContracts = new System.Windows.Forms.CheckBox();
+            this.lblICLotHistoryThru = new System.Windows.Forms.Label();
+            this.dtICLotHistoryThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearLotHistory = new System.Windows.Forms.CheckBox();
+            this.chkICAlsoClearSerialHistoryWithExpiredContracts = new System.Windows.Forms.CheckBox();
+            this.lblICSerialHistoryThru = new System.Windows.Forms.Label();
+            this.dtICSerialHistoryThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearSerialHistory = new System.Windows.Forms.CheckBox();
+            this.chkICAlsoClearLotNumbersWithExpiredContracts = new System.Windows.Forms.CheckBox();
+            this.lblICLotNumbersThru = new System.Windows.Forms.Label();
+            this.dtICLotNumbersThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearLotNumbers = new System.Windows.Forms.CheckBox();
+            this.chkICAlsoClearSerialNumbersWithExpiredContracts = new System.Windows.Forms.CheckBox();
+            this.lblICSerialNumbersThru = new System.Windows.Forms.Label();
+            this.dtICSerialNumbersThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearSerialNumbers = new System.Windows.Forms.CheckBox();
+            this.tbICSalesStatisticsPeriod = new System.Windows.Forms.TextBox();
+            this.lblICClearTransactionStatisticsThroughPeriod = new System.Windows.Forms.Label();
+            this.tbICSalesStatisticsYear = new System.Windows.Forms.TextBox();
+            this.label11 = new System.Windows.Forms.Label();
+            this.chkICClearSalesStatistics = new System.Windows.Forms.CheckBox();
+            this.tbICTransactionStatisticsPeriod = new System.Windows.Forms.TextBox();
+            this.label6 = new System.Windows.Forms.Label();
+            this.tbICTransactionStatisticsYear = new System.Windows.Forms.TextBox();
+            this.lblICClearTransactionStatisticsThroughYear = new System.Windows.Forms.Label();
+            this.chkICClearTransactionStatistics = new System.Windows.Forms.CheckBox();
+            this.lblCClearContractPricesThrough = new System.Windows.Forms.Label();
+            this.dtICContractPricesThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearContractPrices = new System.Windows.Forms.CheckBox();
+            this.lblICClearTransactionsThrough = new System.Windows.Forms.Label();
+            this.dtICTransactionsThru = new System.Windows.Forms.DateTimePicker();
+            this.chkICClearTransactions = new System.Windows.Forms.CheckBox();
+            this.chkICClearUnprintedPJs = new System.Windows.Forms.CheckBox();
+            this.tbICPostingJournalsThru = new System.Windows.Forms.TextBox();
+            this.lblICPostingJournalsThru = new System.Windows.Forms.Label();
+            this.chkICClearPostingJournals = new System.Windows.Forms.CheckBox();
+            this.tbICTransactionHistoryPeriod = new System.Windows.Forms.TextBox();
+            this.label2 = new System.Windows.Forms.Label();
+            this.tbICTransactionHistoryYear = new System.Windows.Forms.TextBox();
+            this.lblICClearTransactionHistoryThroughYearPeriod = new System.Windows.Forms.Label();
+            this.chkICClearTransactionHistory = new System.Windows.Forms.CheckBox();
+            this.tabPageOE = new System.Windows.Forms.TabPage();
+            this.chkUseOETransDate = new System.Windows.Forms.CheckBox();
+            this.lblOESalespersonCommissionThroughYear = new System.Windows.Forms.Label();
+            this.lblOESalespersonCommissionThroughPeriod = new System.Windows.Forms.Label();
+            this.lblOESalespersonCommissionThroughDate = new System.Windows.Forms.Label();
+            this.tbOESalespersonCommissionThroughPeriod = new System.Windows.Forms.TextBox();
+            this.tbOESalespersonCommissionThroughYear = new System.Windows.Forms.TextBox();
+            this.cboOEClearSalespersonCommissionsByPeriod = new System.Windows.Forms.ComboBox();
+            this.dtOESalespersonCommissionThroughDate = new System.Windows.Forms.DateTimePicker();
+            this.label12 = new System.Windows.Forms.Label();
+            this.cbThruSalesperson = new System.Windows.Forms.ComboBox();
+            this.chkClearSalespersonCommissions = new System.Windows.Forms.CheckBox();
+            this.tbSalesStatsPeriod = new System.Windows.Forms.TextBox();
+            this.lblClearSalesStatisticsThroughPeriod = new System.Windows.Forms.Label();
+            this.tbSalesStatsYear = new System.Windows.Forms.TextBox();
+            this.lblClearSalesStatisticsThroughYear = new System.Windows.Forms.Label();
+            this.chkClearSalesStatistics = new System.Windows.Forms.CheckBox();
+            this.chkClearUnprintedPJs = new System.Windows.Forms.CheckBox();
+            this.tbPostingJournalsThru = new System.Windows.Forms.TextBox();
+            this.lblPostingJournalsThru = new System.Windows.Forms.Label();
+            this.tbSalesHistoryPeriod = new System.Windows.Forms.TextBox();
+            this.lblSalesHistoryThroughPeriod = new System.Windows.Forms.Label();
+            this.tbSalesHistoryYear = new System.Windows.Forms.TextBox();
+            this.lblSalesHistoryThroughYear = new System.Windows.Forms.Label();
+            this.lblTransHistoryThru = new System.Windows.Forms.Label();
+            this.dtTransactionHistoryThru = new System.Windows.Forms.DateTimePicker();
+            this.chkClearPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkClearSalesHistory = new System.Windows.Forms.CheckBox();
+            this.chkClearTransactionHistory = new System.Windows.Forms.CheckBox();
+            this.tabPagePO = new System.Windows.Forms.TabPage();
+            this.chkUsePOTransDate = new System.Windows.Forms.CheckBox();
+            this.tbPOItemTransHistoryPeriod = new System.Windows.Forms.TextBox();
+            this.lblPOItemTransHistoryPeriod = new System.Windows.Forms.Label();
+            this.tbPOItemTransHistoryYear = new System.Windows.Forms.TextBox();
+            this.lblPOItemTransHistoryYear = new System.Windows.Forms.Label();
+            this.chkPOClearItemTransactionHistory = new System.Windows.Forms.CheckBox();
+            this.tbPOPayablesClearingAuditPeriod = new System.Windows.Forms.TextBox();
+            this.label18 = new System.Windows.Forms.Label();
+            this.tbPOPayablesClearingAuditYear = new System.Windows.Forms.TextBox();
+            this.lblPOClearPayablesClearingAuditThroughFiscalYearPeriod = new System.Windows.Forms.Label();
+            this.chkPOClearPayablesClearingAudit = new System.Windows.Forms.CheckBox();
+            this.tbPOPurchaseStatsPeriod = new System.Windows.Forms.TextBox();
+            this.lblPOClearPurchaseStatisticsThroughPeriod = new System.Windows.Forms.Label();
+            this.tbPOPurchaseStatsYear = new System.Windows.Forms.TextBox();
+            this.lblPOClearPurchaseStatisticsThroughYear = new System.Windows.Forms.Label();
+            this.chkPOClearPurchaseStatistics = new System.Windows.Forms.CheckBox();
+            this.chkPOClearUnprintedPJs = new System.Windows.Forms.CheckBox();
+            this.tbPOPostingJournalsThru = new System.Windows.Forms.TextBox();
+            this.lblPOClearPostingJournalsThroughDayEndNumber = new System.Windows.Forms.Label();
+            this.tbPOPurchaseHistoryPeriod = new System.Windows.Forms.TextBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.tbPOPurchaseHistoryYear = new System.Windows.Forms.TextBox();
+            this.lblPOClearPurchaseHistoryThroughYear = new System.Windows.Forms.Label();
+            this.chkPOClearPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkPOClearPurchaseHistory = new System.Windows.Forms.CheckBox();
+            this.lblPOTransHistoryThru = new System.Windows.Forms.Label();
+            this.dtPOTransactionHistoryThru = new System.Windows.Forms.DateTimePicker();
+            this.chkPOClearTransactionHistory = new System.Windows.Forms.CheckBox();
+            this.tabPageBK = new System.Windows.Forms.TabPage();
+            this.fndBKTransferPostingJournalsThrough = new System.Windows.Forms.PictureBox();
+            this.fndBKReconciliationPostingJournalsThrough = new System.Windows.Forms.PictureBox();
+            this.fndBKEntriesPostingJournalsThrough = new System.Windows.Forms.PictureBox();
+            this.fndBKEntriesThrough = new System.Windows.Forms.PictureBox();
+            this.lblBKTransferPostingJournalsThrough = new System.Windows.Forms.Label();
+            this.lblBKReconciliationPostingJournalsThrough = new System.Windows.Forms.Label();
+            this.lblBKEntriesPostingJournalsThrough = new System.Windows.Forms.Label();
+            this.lblBKEntriesThrough = new System.Windows.Forms.Label();
+            this.chkBKTransferPostingJournalsIncludeUnprinted = new System.Windows.Forms.CheckBox();
+            this.tbBKTransferPostingJournalsThrough = new System.Windows.Forms.TextBox();
+            this.chkBKTransferPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkBKReconciliationPostingJournalsIncludeUnprinted = new System.Windows.Forms.CheckBox();
+            this.tbBKReconciliationPostingJournalsThrough = new System.Windows.Forms.TextBox();
+            this.chkBKReconciliationPostingJournals = new System.Windows.Forms.CheckBox();
+            this.chkBKEntriesPostingJournalsIncludeUnprinted = new System.Windows.Forms.CheckBox();
+            this.tbBKEntriesPostingJournalsThrough = new System.Windows.Forms.TextBox();
+            this.chkBKEntriesPostingJournals = new System.Windows.Forms.CheckBox();
+            this.tbBKEntriesThrough = new System.Windows.Forms.TextBox();
+            this.chkBKEntries = new System.Windows.Forms.CheckBox();
+            this.dtBKTransactionsThrough = new System.Windows.Forms.DateTimePicker();
+            this.lblBKTransactionsThrough = new System.Windows.Forms.Label();
+            this.lblBKTransactionsTo = new System.Windows.Forms.Label();
+            this.lblBKTransactionsFrom = new System.Windows.Forms.Label();
+            this.tbBKTransactionsToBank = new System.Windows.Forms.TextBox();
+            this.tbBKTransactionsFromBank = new System.Windows.Forms.TextBox();
+            this.chkBKTransactions = new System.Windows.Forms.CheckBox();
+            this.tabPageTX = new System.Windows.Forms.TabPage();
+            this.lblTXThroughDocumentPeriod = new System.Windows.Forms.Label();
+            this.chkTXClearPurchases = new System.Windows.Forms.CheckBox();
+            this.chkTXClearSales = new System.Windows.Forms.CheckBox();
+            this.lblTXTransactionType = new System.Windows.Forms.Label();
+            this.lblTXThroughDocumentDate = new System.Windows.Forms.Label();
+            this.lblTXThroughDocumentYear = new System.Windows.Forms.Label();
+            this.tbTXThroughDocumentPeriod = new System.Windows.Forms.TextBox();
+            this.tbTXThroughDocumentYear = new System.Windows.Forms.TextBox();
+            this.cboTXClearByPeriod = new System.Windows.Forms.ComboBox();
+            this.dtTXThroughDocumentDate = new System.Windows.Forms.DateTimePicker();
+            this.lblTXToAuthority = new System.Windows.Forms.Label();
+            this.lblTXFromAuthority = new System.Windows.Forms.Label();
+            this.tbTXTaxTrackingInformationToAuthority = new System.Windows.Forms.TextBox();
+            this.tbTXTaxTackingInformationFromAuthority = new System.Windows.Forms.TextBox();
+            this.chkTXClearTaxTrackingInformation = new System.Windows.Forms.CheckBox();
+            this.tabPageXQ = new System.Windows.Forms.TabPage();
+            this.dtXQThroughPaymentDueAlerts = new System.Windows.Forms.DateTimePicker();
+            this.chkXQClearPaymentDueAlerts = new System.Windows.Forms.CheckBox();
+            this.chkXQClearOverduePaymentReminders = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughOverduePaymentReminders = new System.Windows.Forms.DateTimePicker();
+            this.lblXQPaymentReminders = new System.Windows.Forms.Label();
+            this.chkXQPaymentReminders = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughPromisedPaymentDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughPromisedPaymentDate = new System.Windows.Forms.Label();
+            this.chkXQClearPromisedPayments = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughTrackedInvoiceDate = new System.Windows.Forms.DateTimePicker();
+            this.dtXQThroughOverdueInvoiceDate = new System.Windows.Forms.DateTimePicker();
+            this.chkXQClearTrackedInvoices = new System.Windows.Forms.CheckBox();
+            this.chkXQClearOverdueInvoices = new System.Windows.Forms.CheckBox();
+            this.chkXQClearDisputedInvoices = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughDisputedInvoiceDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughDisputedInvoicesDate = new System.Windows.Forms.Label();
+            this.chkXQInvoicesClosed = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughTaskDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughTasksDate = new System.Windows.Forms.Label();
+            this.chkXQClearTasks = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughCaseDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughCasesDate = new System.Windows.Forms.Label();
+            this.chkXQClearCases = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughDeletedRecordsDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughDeletedRecordsDate = new System.Windows.Forms.Label();
+            this.chkXQClearDeletedRecords = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughOpportunityDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughOpportunityDate = new System.Windows.Forms.Label();
+            this.chkXQClearOpportunities = new System.Windows.Forms.CheckBox();
+            this.dtXQThroughChangeLogDate = new System.Windows.Forms.DateTimePicker();
+            this.lblXQThroughChangeLogDate = new System.Windows.Forms.Label();
+            this.chkXQChangeLogs = new System.Windows.Forms.CheckBox();
+            this.grpDatabase.SuspendLayout();
+            this.menuStrip1.SuspendLayout();
+            this.grpCopyRight.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.tabApps.SuspendLayout();
+            this.tabPageAP.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPDeletedAndPostedBatchesAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPDeletedAndPostedBatchesPaymentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPDeletedAndPostedBatchesInvoicesThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPostingErrorsAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPostingErrorsPaymentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPostingErrorsInvoicesThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPrintedPostingJournalsRevaluationThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPrintedPostingJournalsAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPrintedPostingJournalsPaymentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndAPPrintedPostingJournalsInvoicesThrough)).BeginInit();
+            this.tabPageAR.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARDeletedAndPostedBatchesRefundsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARDeletedAndPostedBatchesAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARDeletedAndPostedBatchesReceiptsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARDeletedAndPostedBatchesInvoicesThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPostingErrorsRefundsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPostingErrorsAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPostingErrorsReceiptsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPostingErrorsInvoicesThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPrintedPostingJournalsRevaluationThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPrintedPostingJournalsRefundsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPrintedPostingJournalsAdjustmentsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPrintedPostingJournalsReceiptsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndARPrintedPostingJournalsInvoicesThrough)).BeginInit();
+            this.tabPageGL.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fndGLDeletedAndPostedBatchesThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndGLPrintedPostingJournalsThrough)).BeginInit();
+            this.tabPageIC.SuspendLayout();
+            this.tabPageOE.SuspendLayout();
+            this.tabPagePO.SuspendLayout();
+            this.tabPageBK.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.fndBKTransferPostingJournalsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndBKReconciliationPostingJournalsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndBKEntriesPostingJournalsThrough)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.fndBKEntriesThrough)).BeginInit();
+            this.tabPageTX.SuspendLayout();
+            this.tabPageXQ.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // btnClearHistory
+            // 
+            this.btnClearHistory.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnClearHistory.Location = new System.Drawing.Point(12, 665);
+            this.btnClearHistory.Name = "btnClearHistory";
+            this.btnClearHistory.Size = new System.Drawing.Size(86, 23);
+            this.btnClearHistory.TabIndex = 6;
+            this.btnClearHistory.Text = "Clear History";
+            this.btnClearHistory.UseVisualStyleBackColor = true;
+            this.btnClearHistory.Click += new System.EventHandler(this.btnRun_Click);
+            // 
+            // grpDatabase
+            // 
+            this.grpDatabase.Controls.Add(this.btnDisconnect);
+            this.grpDatabase.Controls.Add(this.cbDatabaseName);
+            this.grpDatabase.Controls.Add(this.lblDatabase);
+            this.grpDatabase.Controls.Add(this.btnConnect);
+            this.grpDatabase.Location = new System.Drawing.Point(12, 138);
+            this.grpDatabase.Name = "grpDatabase";
+            this.grpDatabase.Size = new System.Drawing.Size(490, 64);
+            this.grpDatabase.TabIndex = 2;
+            this.grpDatabase.TabStop = false;
+            this.grpDatabase.Text = "SQL Server Database";
+            // 
+            // btnDisconnect
+            // 
+            this.btnDisconnect.Location = new System.Drawing.Point(104, 29);
+            this.btnDisconnect.Name = "btnDisconnect";
+            this.btnDisconnect.Size = new System.Drawing.Size(86, 23);
+            this.btnDisconnect.TabIndex = 1;
+            this.btnDisconnect.Text = "Disconnect";
+            this.btnDisconnect.UseVisualStyleBackColor = true;
+            this.btnDisconnect.Click += new System.EventHandler(this.btnDisconnect_Click);
+            // 
+            // cbDatabaseName
+            // 
+            this.cbDatabaseName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbDatabaseName.FormattingEnabled = true;
+            this.cbDatabaseName.ItemHeight = 13;
+            this.cbDatabaseName.Location = new System.Drawing.Point(336, 31);
+            this.cbDatabaseName.Name = "cbDatabaseName";
+            this.cbDatabaseName.Size = new System.Drawing.Size(148, 21);
+            this.cbDatabaseName.Sorted = true;
+            this.cbDatabaseName.TabIndex = 3;
+            this.cbDatabaseName.SelectedIndexChanged += new System.EventHandler(this.cbDatabaseName_SelectedIndexChanged);
+            // 
+            // lblDatabase
+            // 
+            this.lblDatabase.AutoSize = true;
+            this.lblDatabase.Location = new System.Drawing.Point(277, 34);
+            this.lblDatabase.Name = "lblDatabase";
+            this.lblDatabase.Size = new System.Drawing.Size(53, 13);
+            this.lblDatabase.TabIndex = 2;
+            this.lblDatabase.Text = "Database";
+            this.lblDatabase.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // btnConnect
+            // 
+            this.btnConnect.Location = new System.Drawing.Point(12, 29);
+            this.btnConnect.Name = "btnConnect";
+            this.btnConnect.Size = new System.Drawing.Size(86, 23);
+            this.btnConnect.TabIndex = 0;
+            this.btnConnect.Text = "Connect...";
+            this.btnConnect.UseVisualStyleBackColor = true;
+            this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.ImageScalingSize = new System.Drawing.Size(24, 24);
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem,
+            this.helpToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Padding = new System.Windows.Forms.Padding(4, 1, 0, 1);
+            this.menuStrip1.Size = new System.Drawing.Size(664, 24);
+            this.menuStrip1.TabIndex = 0;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // fileToolStripMenuItem
+            // 
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.settingsToolStripMenuItem,
+            this.toolStripSeparator2,
+            this.closeToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new System.Drawing.Size(37, 22);
+            this.fileToolStripMenuItem.Text = "File";
+            // 
+            // settingsToolStripMenuItem
+            // 
+            this.settingsToolStripMenuItem.Name = "settingsToolStripMenuItem";
+            this.settingsToolStripMenuItem.Size = new System.Drawing.Size(125, 22);
+            this.settingsToolStripMenuItem.Text = "Settings...";
+            this.settingsToolStripMenuItem.Click += new System.EventHandler(this.settingsToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator2
+            // 
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(122, 6);
+            // 
+            // closeToolStripMenuItem
+            // 
+            this.closeToolStripMenuItem.Name = "closeToolStripMenuItem";
+            this.closeToolStripMenuItem.Size = new System.Drawing.Size(125, 22);
+            this.closeToolStripMenuItem.Text = "Close";
+            this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
+            // 
+            // helpToolStripMenuItem
+            // 
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.userGuideToolStripMenuItem,
+            this.licenseInformationToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem,
+            this.aboutToolStripMenuItem,
+            this.checkForProductUpdatesToolStripMenuItem});
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 22);
+            this.helpToolStripMenuItem.Text = "Help";
+            // 
+            // userGuideToolStripMenuItem
+            // 
+            this.userGuideToolStripMenuItem.Name = "userGuideToolStripMenuItem";
+            this.userGuideToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.userGuideToolStripMenuItem.Text = "User Guide";
+            this.userGuideToolStripMenuItem.Click += new System.EventHandler(this.userGuideToolStripMenuItem_Click);
+            // 
+            // licenseInformationToolStripMenuItem
+            // 
+            this.licenseInformationToolStripMenuItem.Name = "licenseInformationToolStripMenuItem";
+            this.licenseInformationToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.licenseInformationToolStripMenuItem.Text = "License Information...";
+            this.licenseInformationToolStripMenuItem.Click += new System.EventHandler(this.licenseInformationToolStripMenuItem_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(185, 6);
+            // 
+            // lansaTraSoftwareIncHomePageToolStripMenuItem
+            // 
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem.Name = "lansaTraSoftwareIncHomePageToolStripMenuItem";
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem.Text = "LansaTra Home Page";
+            this.lansaTraSoftwareIncHomePageToolStripMenuItem.Click += new System.EventHandler(this.lansaTraSoftwareIncHomePageToolStripMenuItem_Click);
+            // 
+            // aboutToolStripMenuItem
+            // 
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.aboutToolStripMenuItem.Text = "About...";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+            // 
+            // checkForProductUpdatesToolStripMenuItem
+            // 
+            this.checkForProductUpdatesToolStripMenuItem.Name = "checkForProductUpdatesToolStripMenuItem";
+            this.checkForProductUpdatesToolStripMenuItem.Size = new System.Drawing.Size(188, 22);
+            this.checkForProductUpdatesToolStripMenuItem.Text = "Check for Updates...";
+            this.checkForProductUpdatesToolStripMenuItem.Click += new System.EventHandler(this.checkForProductUpdatesToolStripMenuItem_Click);
+            // 
+            // btnClose
+            // 
+            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnClose.CausesValidation = false;
+            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnClose.Location = new System.Drawing.Point(579, 665);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(75, 23);
+            this.btnClose.TabIndex = 8;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // btnViewLogs
+            // 
+            this.btnViewLogs.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnViewLogs.Location = new System.Drawing.Point(105, 665);
+            this.btnViewLogs.Name = "btnViewLogs";
+            this.btnViewLogs.Size = new System.Drawing.Size(86, 23);
+            this.btnViewLogs.TabIndex = 7;
+            this.btnViewLogs.Text = "View Log...";
+            this.btnViewLogs.UseVisualStyleBackColor = true;
+            this.btnViewLogs.Click += new System.EventHandler(this.btnViewLogs_Click);
+            // 
+            // grpCopyRight
+            // 
+            this.grpCopyRight.Controls.Add(this.lblLicenseRestrictions);
+            this.grpCopyRight.Controls.Add(this.lblLicensee);
+            this.grpCopyRight.Controls.Add(this.lblLicensedTo);
+            this.grpCopyRight.Controls.Add(this.pictureBox1);
+            this.grpCopyRight.Location = new System.Drawing.Point(12, 37);
+            this.grpCopyRight.Name = "grpCopyRight";
+            this.grpCopyRight.Size = new System.Drawing.Size(490, 95);
+            this.grpCopyRight.TabIndex = 1;
+            this.grpCopyRight.TabStop = false;
+            // 
+            // lblLicenseRestrictions
+            // 
+            this.lblLicenseRestrictions.Location = new System.Drawing.Point(107, 40);
+            this.lblLicenseRestrictions.Name = "lblLicenseRestrictions";
+            this.lblLicenseRestrictions.Size = new System.Drawing.Size(347, 51);
+            this.lblLicenseRestrictions.TabIndex = 2;
+            this.lblLicenseRestrictions.Text = "This product is licensed solely for use by employees of the licensee operating out" +
+    " of a single business location. Unauthorized use is subject to civil and crimin" +
+    "al prosecution in many jurisdictions.";
+            // 
+            // lblLicensee
+            // 
+            this.lblLicensee.AutoSize = true;
+            this.lblLicensee.Location = new System.Drawing.Point(237, 18);
+            this.lblLicensee.Name = "lblLicensee";
+            this.lblLicensee.Size = new System.Drawing.Size(58, 13);
+            this.lblLicensee.TabIndex = 1;
+            this.lblLicensee.Text = "<licensee>";
+            // 
+            // lblLicensedTo
+            // 
+            this.lblLicensedTo.AutoSize = true;
+            this.lblLicensedTo.Location = new System.Drawing.Point(107, 18);
+            this.lblLicensedTo.Name = "lblLicensedTo";
+            this.lblLicensedTo.Size = new System.Drawing.Size(133, 13);
+            this.lblLicensedTo.TabIndex = 0;
+            this.lblLicensedTo.Text = "This product is licensed to:";
+            // 
+            // pictureBox1
+            // 
+            this.pictureBox1.BackColor = System.Drawing.SystemColors.Window;
+            this.pictureBox1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pictureBox1.Image = global::LansaTra.FastClearHistory.Properties.Resources.LansaTraSquare;
+            this.pictureBox1.Location = new System.Drawing.Point(7, 11);
+            this.pictureBox1.Name = "pictureBox1";
+            this.pictureBox1.Size = new System.Drawing.Size(80, 80);
+            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBox1.TabIndex = 20;
+            this.pictureBox1.TabStop = false;
+            // 
+            // openLogFileDialog
+            // 
+            this.openLogFileDialog.Title = "Select Log File";
+            // 
+            // tabApps
+            // 
+            this.tabApps.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tabApps.Controls.Add(this.tabPageAP);
+            this.tabApps.Controls.Add(this.tabPageAR);
+            this.tabApps.Controls.Add(this.tabPageGL);
+            this.tabApps.Controls.Add(this.tabPageIC);
+            this.tabApps.Controls.Add(this.tabPageOE);
+            this.tabApps.Controls.Add(this.tabPagePO);
+            this.tabApps.Controls.Add(this.tabPageBK);
+            this.tabApps.Controls.Add(this.tabPageTX);
+            this.tabApps.Controls.Add(this.tabPageXQ);
+            this.tabApps.Location = new System.Drawing.Point(12, 208);
+            this.tabApps.Name = "tabApps";
+            this.tabApps.SelectedIndex = 0;
+            this.tabApps.ShowToolTips = true;
+            this.tabApps.Size = new System.Drawing.Size(643, 451);
+            this.tabApps.TabIndex = 0;
+            // 
+            // tabPageAP
+            // 
+            this.tabPageAP.BackColor = System.Drawing.SystemColors.Control;
+            this.tabPageAP.Controls.Add(this.fndAPDeletedAndPostedBatchesAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPDeletedAndPostedBatchesPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPDeletedAndPostedBatchesInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPostingErrorsAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPostingErrorsPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPostingErrorsInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPrintedPostingJournalsRevaluationThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPrintedPostingJournalsAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPrintedPostingJournalsPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.fndAPPrintedPostingJournalsInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.chkAPIncludeUnprintedPostingJournals);
+            this.tabPageAP.Controls.Add(this.lbAP1099CPRSThroughYear);
+            this.tabPageAP.Controls.Add(this.lbAP1099CPRSThroughPeriod);
+            this.tabPageAP.Controls.Add(this.tbAP1099CPRSThroughPeriod);
+            this.tabPageAP.Controls.Add(this.tbAP1099CPRSThroughYear);
+            this.tabPageAP.Controls.Add(this.tbAP1099CPRSToVendor);
+            this.tabPageAP.Controls.Add(this.tbAP1099CPRSFromVendor);
+            this.tabPageAP.Controls.Add(this.lblAPDeletedAndPostedBatchesThroughBatchNumber);
+            this.tabPageAP.Controls.Add(this.lblAPPrintedPostingJournalsThroughPostingSequence);
+            this.tabPageAP.Controls.Add(this.lblAPPostingErrorsThroughPostingSequence);
+            this.tabPageAP.Controls.Add(this.tbAPDeletedAndPostedBatchesAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPDeletedAndPostedBatchesPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPDeletedAndPostedBatchesInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.chkAPDeletedAndPostedBatchesAdjustments);
+            this.tabPageAP.Controls.Add(this.chkAPDeletedAndPostedBatchesPayments);
+            this.tabPageAP.Controls.Add(this.chkAPDeletedAndPostedBatchesInvoices);
+            this.tabPageAP.Controls.Add(this.tbAPPostingErrorsAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPPostingErrorsPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPPostingErrorsInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.chkAPPostingErrorsAdjustments);
+            this.tabPageAP.Controls.Add(this.chkAPPostingErrorsPayments);
+            this.tabPageAP.Controls.Add(this.chkAPPostingErrorsInvoices);
+            this.tabPageAP.Controls.Add(this.tbAPPrintedPostingJournalsRevaluationThrough);
+            this.tabPageAP.Controls.Add(this.tbAPPrintedPostingJournalsAdjustmentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPPrintedPostingJournalsPaymentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPPrintedPostingJournalsInvoicesThrough);
+            this.tabPageAP.Controls.Add(this.chkAPPrintedPostingJournalsRevaluation);
+            this.tabPageAP.Controls.Add(this.chkAPPrintedPostingJournalsAdjustments);
+            this.tabPageAP.Controls.Add(this.chkAPPrintedPostingJournalsPayments);
+            this.tabPageAP.Controls.Add(this.chkAPPrintedPostingJournalsInvoices);
+            this.tabPageAP.Controls.Add(this.lblAPVendorCommentsThrough);
+            this.tabPageAP.Controls.Add(this.dtAPVendorCommentsThrough);
+            this.tabPageAP.Controls.Add(this.tbAPVendorCommentsToVendor);
+            this.tabPageAP.Controls.Add(this.tbAPVendorCommentsFromVendor);
+            this.tabPageAP.Controls.Add(this.dtAPFullyPaidThrough);
+            this.tabPageAP.Controls.Add(this.lblAPFullyPaidThrough);
+            this.tabPageAP.Controls.Add(this.lblAPTo);
+            this.tabPageAP.Controls.Add(this.lblAPFrom);
+            this.tabPageAP.Controls.Add(this.tbAPFullyPaidToVendor);
+            this.tabPageAP.Controls.Add(this.tbAPFullyPaidFromVendor);
+            this.tabPageAP.Controls.Add(this.chkAP1099CPRSDataThrough);
+            this.tabPageAP.Controls.Add(this.chkAPDeletedAndPostedBatches);
+            this.tabPageAP.Controls.Add(this.chkAPPostingErrors);
+            this.tabPageAP.Controls.Add(this.chkAPPrintedPostingJournals);
+            this.tabPageAP.Controls.Add(this.chkAPVendorComments);
+            this.tabPageAP.Controls.Add(this.chkAPFullyPaidDocuments);
+            this.tabPageAP.Location = new System.Drawing.Point(4, 22);
+            this.tabPageAP.Name = "tabPageAP";
+            this.tabPageAP.Size = new System.Drawing.Size(635, 425);
+            this.tabPageAP.TabIndex = 4;
+            this.tabPageAP.Text = "AP";
+            this.tabPageAP.ToolTipText = "Accounts Payable";
+            // 
+            // fndAPDeletedAndPostedBatchesAdjustmentsThrough
+            // 
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPDeletedAndPostedBatchesAdjustmentsThrough.Image")));
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Location = new System.Drawing.Point(449, 330);
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Name = "fndAPDeletedAndPostedBatchesAdjustmentsThrough";
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.TabIndex = 55;
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.TabStop = false;
+            this.fndAPDeletedAndPostedBatchesAdjustmentsThrough.Click += new System.EventHandler(this.fndAPDeletedAndPostedBatchesAdjustmentsThrough_Click);
+            // 
+            // fndAPDeletedAndPostedBatchesPaymentsThrough
+            // 
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPDeletedAndPostedBatchesPaymentsThrough.Image")));
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Location = new System.Drawing.Point(356, 330);
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Name = "fndAPDeletedAndPostedBatchesPaymentsThrough";
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.TabIndex = 54;
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.TabStop = false;
+            this.fndAPDeletedAndPostedBatchesPaymentsThrough.Click += new System.EventHandler(this.fndAPDeletedAndPostedBatchesPaymentsThrough_Click);
+            // 
+            // fndAPDeletedAndPostedBatchesInvoicesThrough
+            // 
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPDeletedAndPostedBatchesInvoicesThrough.Image")));
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Location = new System.Drawing.Point(266, 329);
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Name = "fndAPDeletedAndPostedBatchesInvoicesThrough";
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.TabIndex = 53;
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.TabStop = false;
+            this.fndAPDeletedAndPostedBatchesInvoicesThrough.Click += new System.EventHandler(this.fndAPDeletedAndPostedBatchesInvoicesThrough_Click);
+            // 
+            // fndAPPostingErrorsAdjustmentsThrough
+            // 
+            this.fndAPPostingErrorsAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPostingErrorsAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPostingErrorsAdjustmentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPostingErrorsAdjustmentsThrough.Image")));
+            this.fndAPPostingErrorsAdjustmentsThrough.Location = new System.Drawing.Point(449, 268);
+            this.fndAPPostingErrorsAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPostingErrorsAdjustmentsThrough.Name = "fndAPPostingErrorsAdjustmentsThrough";
+            this.fndAPPostingErrorsAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPostingErrorsAdjustmentsThrough.TabIndex = 52;
+            this.fndAPPostingErrorsAdjustmentsThrough.TabStop = false;
+            this.fndAPPostingErrorsAdjustmentsThrough.Click += new System.EventHandler(this.fndAPPostingErrorsAdjustmentsThrough_Click);
+            // 
+            // fndAPPostingErrorsPaymentsThrough
+            // 
+            this.fndAPPostingErrorsPaymentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPostingErrorsPaymentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPostingErrorsPaymentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPostingErrorsPaymentsThrough.Image")));
+            this.fndAPPostingErrorsPaymentsThrough.Location = new System.Drawing.Point(356, 268);
+            this.fndAPPostingErrorsPaymentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPostingErrorsPaymentsThrough.Name = "fndAPPostingErrorsPaymentsThrough";
+            this.fndAPPostingErrorsPaymentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPostingErrorsPaymentsThrough.TabIndex = 51;
+            this.fndAPPostingErrorsPaymentsThrough.TabStop = false;
+            this.fndAPPostingErrorsPaymentsThrough.Click += new System.EventHandler(this.fndAPPostingErrorsPaymentsThrough_Click);
+            // 
+            // fndAPPostingErrorsInvoicesThrough
+            // 
+            this.fndAPPostingErrorsInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPostingErrorsInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPostingErrorsInvoicesThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPostingErrorsInvoicesThrough.Image")));
+            this.fndAPPostingErrorsInvoicesThrough.Location = new System.Drawing.Point(266, 268);
+            this.fndAPPostingErrorsInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPostingErrorsInvoicesThrough.Name = "fndAPPostingErrorsInvoicesThrough";
+            this.fndAPPostingErrorsInvoicesThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPostingErrorsInvoicesThrough.TabIndex = 50;
+            this.fndAPPostingErrorsInvoicesThrough.TabStop = false;
+            this.fndAPPostingErrorsInvoicesThrough.Click += new System.EventHandler(this.fndAPPostingErrorsInvoicesThrough_Click);
+            // 
+            // fndAPPrintedPostingJournalsRevaluationThrough
+            // 
+            this.fndAPPrintedPostingJournalsRevaluationThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPrintedPostingJournalsRevaluationThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPrintedPostingJournalsRevaluationThrough.Image")));
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Location = new System.Drawing.Point(540, 193);
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Name = "fndAPPrintedPostingJournalsRevaluationThrough";
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPrintedPostingJournalsRevaluationThrough.TabIndex = 49;
+            this.fndAPPrintedPostingJournalsRevaluationThrough.TabStop = false;
+            this.fndAPPrintedPostingJournalsRevaluationThrough.Click += new System.EventHandler(this.fndAPPrintedPostingJournalsRevaluationThrough_Click);
+            // 
+            // fndAPPrintedPostingJournalsAdjustmentsThrough
+            // 
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPrintedPostingJournalsAdjustmentsThrough.Image")));
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Location = new System.Drawing.Point(449, 193);
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Name = "fndAPPrintedPostingJournalsAdjustmentsThrough";
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.TabIndex = 48;
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.TabStop = false;
+            this.fndAPPrintedPostingJournalsAdjustmentsThrough.Click += new System.EventHandler(this.fndAPPrintedPostingJournalsAdjustmentsThrough_Click);
+            // 
+            // fndAPPrintedPostingJournalsPaymentsThrough
+            // 
+            this.fndAPPrintedPostingJournalsPaymentsThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPrintedPostingJournalsPaymentsThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPrintedPostingJournalsPaymentsThrough.Image")));
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Location = new System.Drawing.Point(356, 193);
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Name = "fndAPPrintedPostingJournalsPaymentsThrough";
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPrintedPostingJournalsPaymentsThrough.TabIndex = 47;
+            this.fndAPPrintedPostingJournalsPaymentsThrough.TabStop = false;
+            this.fndAPPrintedPostingJournalsPaymentsThrough.Click += new System.EventHandler(this.fndAPPrintedPostingJournalsPaymentsThrough_Click);
+            // 
+            // fndAPPrintedPostingJournalsInvoicesThrough
+            // 
+            this.fndAPPrintedPostingJournalsInvoicesThrough.BackColor = System.Drawing.SystemColors.Control;
+            this.fndAPPrintedPostingJournalsInvoicesThrough.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Image = ((System.Drawing.Image)(resources.GetObject("fndAPPrintedPostingJournalsInvoicesThrough.Image")));
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Location = new System.Drawing.Point(266, 193);
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Name = "fndAPPrintedPostingJournalsInvoicesThrough";
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Size = new System.Drawing.Size(23, 21);
+            this.fndAPPrintedPostingJournalsInvoicesThrough.TabIndex = 46;
+            this.fndAPPrintedPostingJournalsInvoicesThrough.TabStop = false;
+            this.fndAPPrintedPostingJournalsInvoicesThrough.Click += new System.EventHandler(this.fndAPPrintedPostingJournalsInvoicesThrough_Click);
+            // 
+            // chkAPIncludeUnprintedPostingJournals
+            // 
+            this.chkAPIncludeUnprintedPostingJournals.AutoSize = true;
+            this.chkAPIncludeUnprintedPostingJournals.Enabled = false;
+            this.chkAPIncludeUnprintedPostingJournals.Location = new System.Drawing.Point(201, 217);
+            this.chkAPIncludeUnprintedPostingJournals.Name = "chkAPIncludeUnprintedPostingJournals";
+            this.chkAPIncludeUnprintedPostingJournals.Size = new System.Drawing.Size(190, 17);
+            this.chkAPIncludeUnprintedPostingJournals.TabIndex = 45;
+            this.chkAPIncludeUnprintedPostingJournals.Text = "Include Unprinted Posting Journals";
+            this.chkAPIncludeUnprintedPostingJournals.UseVisualStyleBackColor = true;
+            // 
+            // lbAP1099CPRSThroughYear
+            // 
+            this.lbAP1099CPRSThroughYear.AutoSize = true;
+            this.lbAP1099CPRSThroughYear.Location = new System.Drawing.Point(432, 136);
+            this.lbAP1099CPRSThroughYear.Name = "lbAP1099CPRSThroughYear";
+            this.lbAP1099CPRSThroughYear.Size = new System.Drawing.Size(72, 13);
+            this.lbAP1099CPRSThroughYear.TabIndex = 16;
+            this.lbAP1099CPRSThroughYear.Text = "Through Year";
+            // 
+            // lbAP1099CPRSThroughPeriod
+            // 
+            this.lbAP1099CPRSThroughPeriod.AutoSize = true;
+            this.lbAP1099CPRSThroughPeriod.Location = new System.Drawing.Point(561, 136);
+            this.lbAP1099CPRSThroughPeriod.Name = "lbAP1099CPRSThroughPeriod";
+            this.lbAP1099CPRSThroughPeriod.Size = new System.Drawing.Size(37, 13);
+            this.lbAP1099CPRSThroughPeriod.TabIndex = 18;
+            this.lbAP1099CPRSThroughPeriod.Text = "Period";
+            // 
+            // tbAP1099CPRSThroughPeriod
+            // 
+            this.tbAP1099CPRSThroughPeriod.Enabled = false;
+            this.tbAP1099CPRSThroughPeriod.Location = new System.Drawing.Point(604, 132);
+            this.tbAP1099CPRSThroughPeriod.MaxLength = 2;
+            this.tbAP1099CPRSThroughPeriod.Name = "tbAP1099CPRSThroughPeriod";
+            this.tbAP1099CPRSThroughPeriod.Size = new System.Drawing.Size(28, 20);
+            this.tbAP1099CPRSThroughPeriod.TabIndex = 19;
+            this.tbAP1099CPRSThroughPeriod.Validating += new System.ComponentModel.CancelEventHandler(this.tbAP1099CPRSThroughPeriod_Validating);
+            // 
+            // tbAP1099CPRSThroughYear
+            // 
+            this.tbAP1099CPRSThroughYear.Enabled = false;
+            this.tbAP1099CPRSThroughYear.Location = new System.Drawing.Point(511, 132);
+            this.tbAP1099CPRSThroughYear.MaxLength = 4;
+            this.tbAP1099CPRSThroughYear.Name = "tbAP1099CPRSThroughYear";
+            this.tbAP1099CPRSThroughYear.Size = new System.Drawing.Size(47, 20);
+            this.tbAP1099CPRSThroughYear.TabIndex = 17;
+            this.tbAP1099CPRSThroughYear.Validating += new System.ComponentModel.CancelEventHandler(this.tbAP1099CPRSThroughYear_Validating);
+            // 
+            // tbAP1099CPRSToVendor
+            // 
+            this.tbAP1099CPRSToVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.tbAP1099CPRSToVendor.Enabled = false;
+            this.tbAP1099CPRSToVendor.Location = new System.Drawing.Point(316, 132);
+            this.tbAP1099CPRSToVendor.MaxLength = 12;
+            this.tbAP1099CPRSToVendor.Name = "tbAP1099CPRSToVendor";
+            this.tbAP1099CPRSToVendor.Size = new System.Drawing.Size(105, 20);
+            this.tbAP1099CPRSToVendor.TabIndex = 14;
+            // 
+            // tbAP1099CPRSFromVendor
+            // 
+            this.tbAP1099CPRSFromVendor.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.tbAP1099CPRSFromVendor.Enabled = false;
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
         }
     }
 }
