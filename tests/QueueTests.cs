@@ -24,7 +24,7 @@ namespace FastClearHistory.Tests
             {
                 typeof(QueueWindow).GetField("queue_path", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(window, queueFile);
                 var work = new DoWorkEventArgs(null);
-                typeof(QueueWindow).GetMethod("start", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { work });
+                typeof(QueueWindow).GetMethod("RunQueue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, new object[] { work });
 
                 var failures = (List<string>)work.Result;
                 Assert.Single(failures);

@@ -4,30 +4,30 @@ namespace LansaTra.FastClearHistory
     {
         private void InitializeComponent()
         {
-            this.button1 = new System.Windows.Forms.Button();
-            this.button10 = new System.Windows.Forms.Button();
+            this.btnRunQueue = new System.Windows.Forms.Button();
+            this.btnClearQueue = new System.Windows.Forms.Button();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.SuspendLayout();
             // 
-            // button1
+            // btnRunQueue
             // 
-            this.button1.Location = new System.Drawing.Point(12, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(100, 23);
-            this.button1.TabIndex = 0;
-            this.button1.Text = "Run Queue";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnRunQueue.Location = new System.Drawing.Point(12, 12);
+            this.btnRunQueue.Name = "btnRunQueue";
+            this.btnRunQueue.Size = new System.Drawing.Size(100, 23);
+            this.btnRunQueue.TabIndex = 0;
+            this.btnRunQueue.Text = "Run Queue";
+            this.btnRunQueue.UseVisualStyleBackColor = true;
+            this.btnRunQueue.Click += new System.EventHandler(this.btnRunQueue_Click);
             // 
-            // button10
+            // btnClearQueue
             // 
-            this.button10.Location = new System.Drawing.Point(118, 12);
-            this.button10.Name = "button10";
-            this.button10.Size = new System.Drawing.Size(100, 23);
-            this.button10.TabIndex = 1;
-            this.button10.Text = "Clear Queue";
-            this.button10.UseVisualStyleBackColor = true;
-            this.button10.Click += new System.EventHandler(this.button10_Click);
+            this.btnClearQueue.Location = new System.Drawing.Point(118, 12);
+            this.btnClearQueue.Name = "btnClearQueue";
+            this.btnClearQueue.Size = new System.Drawing.Size(100, 23);
+            this.btnClearQueue.TabIndex = 1;
+            this.btnClearQueue.Text = "Clear Queue";
+            this.btnClearQueue.UseVisualStyleBackColor = true;
+            this.btnClearQueue.Click += new System.EventHandler(this.btnClearQueue_Click);
             // 
             // backgroundWorker1
             // 
@@ -39,8 +39,8 @@ namespace LansaTra.FastClearHistory
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(400, 47);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.button10);
+            this.Controls.Add(this.btnRunQueue);
+            this.Controls.Add(this.btnClearQueue);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Main";
@@ -50,8 +50,8 @@ namespace LansaTra.FastClearHistory
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button btnRunQueue;
+        private System.Windows.Forms.Button btnClearQueue;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
     }
 }

@@ -21,7 +21,7 @@ namespace LansaTra.FastClearHistory
         /// <summary>
         /// Reads the queue into batches; no file is an empty queue.
         /// </summary>
-        private void task1()
+        private void ReadQueue()
         {
             batches = File.Exists(queue_path)
                 ? Regex.Split(File.ReadAllText(queue_path), @"^\s*go\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase)
@@ -32,12 +32,12 @@ namespace LansaTra.FastClearHistory
         /// <summary>
         /// Shows in the title how many batches wait.
         /// </summary>
-        private void before(string scope)
+        private void ShowBatchesWaiting(string scope)
         {
             this.Text += " - " + batches.Count + " batches waiting";
         }
 
-        private CancelEventArgs np()
+        private CancelEventArgs NewCancelEventArgs()
         {
             return new CancelEventArgs();
         }
@@ -46,10 +46,10 @@ namespace LansaTra.FastClearHistory
         /// Runs every batch of the queue in order, on the database that User connects to. The
         /// message of each failure goes into the outputs (e.Result); the queue file is left as it is.
         /// </summary>
-        private void start(DoWorkEventArgs e)
+        private void RunQueue(DoWorkEventArgs e)
         {
             var outputs = new List<string>();
-            task1();
+            ReadQueue();
             try
             {
                 using (var conn = new SqlConnection(User.ConnectionString))
@@ -78,8 +78,8 @@ namespace LansaTra.FastClearHistory
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShowResults("The queue ran with these errors:\n\n", (List<string>)e.Result);
-            button1.Enabled = true;
-            button10.Enabled = true;
+            btnRunQueue.Enabled = true;
+            btnClearQueue.Enabled = true;
         }
     }
 }

@@ -79,13 +79,13 @@ namespace LansaTra.FastClearHistory
         {
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRunQueue_Click(object sender, EventArgs e)
         {
             // Both buttons stay disabled while the worker runs. RunWorkerAsync throws if the
             // worker is already busy, and the queue must not be cleared mid-run.
-            button1.Enabled = false;
-            button10.Enabled = false;
-            CancelEventArgs c = np();
+            btnRunQueue.Enabled = false;
+            btnClearQueue.Enabled = false;
+            CancelEventArgs c = NewCancelEventArgs();
             backgroundWorker1.RunWorkerAsync(c);
         }
 
@@ -93,8 +93,8 @@ namespace LansaTra.FastClearHistory
         {
             // Shown fires after the window is first displayed, so this work runs with the form
             // already visible.
-            task1();
-            before("all");
+            ReadQueue();
+            ShowBatchesWaiting("all");
         }
 
         private void Main_Load(object sender, EventArgs e)
@@ -104,7 +104,7 @@ namespace LansaTra.FastClearHistory
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            start(e);
+            RunQueue(e);
         }
 
         private List<string> do_post_script(long batchKey)
@@ -112,7 +112,7 @@ namespace LansaTra.FastClearHistory
             return null;
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void btnClearQueue_Click(object sender, EventArgs e)
         {
             string title = "FastClear Queue";
             // Button2 (Cancel) is the default, so pressing Enter does not clear the queue.
