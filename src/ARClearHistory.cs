@@ -148,7 +148,7 @@ namespace LansaTra.FastClearHistory
                 "ARTCU" // Receipt Record Unapplied Cash Detail
             };
 
-        private readonly List<String> DeletedAndPostedRefundBatchTables = new List<string>
+        private readonly List<String> _deletedAndPostedRefundBatchTables = new List<string>
         {
             "ARRFB", // Refund Batch Control
             "ARRFH", // Refund Headers
@@ -2439,7 +2439,7 @@ namespace LansaTra.FastClearHistory
             {
                 res.AddRange(_deletedAndPostedInvoiceBatchTables);
                 res.AddRange(_deletedAndPostedReceiptOrAdjustmentBatchTables);
-                res.AddRange(DeletedAndPostedRefundBatchTables);
+                res.AddRange(_deletedAndPostedRefundBatchTables);
             }
             if (ShouldClearCustomerComments)
             {
