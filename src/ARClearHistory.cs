@@ -2139,7 +2139,7 @@ namespace LansaTra.FastClearHistory
                         "DELETE FROM [ARBTA] WHERE [ARBTA].[BATCHSTAT] IN ({0},{1}) AND [ARBTA].[CNTBTCH]<=@throughbatch AND [ARBTA].[CODEPYMTYP]='{3}'",
                         ARBTA_BATCHSTAT_Posted, ARBTA_BATCHSTAT_Deleted, sThroughBatch, sPaymentCode);
                 cmd.Parameters.AddWithValue("@throughbatch", sThroughBatch);
-                numRecords = (cmd.LogExecuteNonQuery());
+                numRecords = cmd.LogExecuteNonQuery();
                 iValue += numRecords;
                 TotalHeadersCleared += numRecords;
                 TotalRecordsCleared += numRecords;
