@@ -148,7 +148,7 @@ namespace LansaTra.FastClearHistory
                 "ARTCU" // Receipt Record Unapplied Cash Detail
             };
 
-        private readonly List<String> DeletedAndPostedRefundBatchTables = new List<string>
+        private readonly List<String> _deletedAndPostedRefundBatchTables = new List<string>
         {
             "ARRFB", // Refund Batch Control
             "ARRFH", // Refund Headers
@@ -2139,7 +2139,7 @@ namespace LansaTra.FastClearHistory
                         "DELETE FROM [ARBTA] WHERE [ARBTA].[BATCHSTAT] IN ({0},{1}) AND [ARBTA].[CNTBTCH]<=@throughbatch AND [ARBTA].[CODEPYMTYP]='{3}'",
                         ARBTA_BATCHSTAT_Posted, ARBTA_BATCHSTAT_Deleted, sThroughBatch, sPaymentCode);
                 cmd.Parameters.AddWithValue("@throughbatch", sThroughBatch);
-                numRecords = (cmd.LogExecuteNonQuery());
+                numRecords = cmd.LogExecuteNonQuery();
                 iValue += numRecords;
                 TotalHeadersCleared += numRecords;
                 TotalRecordsCleared += numRecords;
@@ -2439,7 +2439,7 @@ namespace LansaTra.FastClearHistory
             {
                 res.AddRange(_deletedAndPostedInvoiceBatchTables);
                 res.AddRange(_deletedAndPostedReceiptOrAdjustmentBatchTables);
-                res.AddRange(DeletedAndPostedRefundBatchTables);
+                res.AddRange(_deletedAndPostedRefundBatchTables);
             }
             if (ShouldClearCustomerComments)
             {
