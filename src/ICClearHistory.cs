@@ -2215,7 +2215,7 @@ namespace LansaTra.FastClearHistory
             if (ShouldClearTransactions)
             {
                 // transactions
-                List<string> tt = new List<string>
+                List<string> tables = new List<string>
                 {
                     "ICREEH", "ICREEHO", "ICREED", "ICREEDO", "ICREEDL", "ICREEDS",
                     "ICSHEH", "ICSHEHO", "ICSHED", "ICSHEDO", "ICSHEDL", "ICSHEDS",
@@ -2228,30 +2228,30 @@ namespace LansaTra.FastClearHistory
                     "ICXRECN", "ICXRECNL", "ICXRECNS",
                 };
 
-                tableNames.AddRange(tt);
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearTransactionHistory)
             {
-                List<string> tt = new List<string> { "ICHIST", "ICIVAL" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICHIST", "ICIVAL" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearTransactionStatistics)
             {
-                List<string> tt = new List<string> { "ICSTAT" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICSTAT" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSalesStatistics)
             {
-                List<string> tt = new List<string> { "ICSTATI" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICSTATI" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearPostingJournals)
             {
-                List<string> tt = new List<string>
+                List<string> tables = new List<string>
                 {
                     "ICRECPH", "ICRECHP", "ICRECPD", "ICRECDP",
                     "ICSHIPH", "ICSHPHP", "ICSHIPD", "ICSHPDP",
@@ -2261,37 +2261,37 @@ namespace LansaTra.FastClearHistory
                     "ICINCAH", "ICINCHP", "ICINCAD", "ICINCDP"
                 };
 
-                tableNames.AddRange(tt);
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearContractPrices)
             {
-                List<string> tt = new List<string> { "ICCUPR" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICCUPR" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSerialNumbers)
             {
-                List<string> tt = new List<string> { "ICXSER", "ICXSERO" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXSER", "ICXSERO" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSerialHistory)
             {
-                List<string> tt = new List<string> { "ICXSHIS" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXSHIS" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearLotNumbers)
             {
-                List<string> tt = new List<string> { "ICXLOT", "ICXLOTO" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXLOT", "ICXLOTO" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearLotHistory)
             {
-                List<string> tt = new List<string> { "ICXLHIS" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXLHIS" };
+                tableNames.AddRange(tables);
             }
 
             return tableNames;
