@@ -1239,9 +1239,8 @@ namespace LansaTra.FastClearHistory
         {
             // The day-end number is an int, so formatting it into the SQL cannot produce anything
             // but digits.
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjrecp] FROM [ICRECPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjrecp] FROM [ICRECPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             // When unprinted journals are not to be cleared, only journals already marked printed
             // are selected. Unprinted ones stay, even when their day-end number is within range.
             if (!clearUnprinted)
@@ -1335,9 +1334,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Shipments(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjship] FROM [ICSHIPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjship] FROM [ICSHIPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1424,9 +1422,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Adjustments(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjadj] FROM [ICADJH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjadj] FROM [ICADJH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1513,9 +1510,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Transfers(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjtran] FROM [ICTRANH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjtran] FROM [ICTRANH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1602,9 +1598,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Assemblies(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjassm] FROM [ICASSMH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjassm] FROM [ICASSMH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1691,9 +1686,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_InternalUsage(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjintuse] FROM [ICINCAH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjintuse] FROM [ICINCAH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
