@@ -1239,9 +1239,8 @@ namespace LansaTra.FastClearHistory
         {
             // The day-end number is an int, so formatting it into the SQL cannot produce anything
             // but digits.
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjrecp] FROM [ICRECPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjrecp] FROM [ICRECPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             // When unprinted journals are not to be cleared, only journals already marked printed
             // are selected. Unprinted ones stay, even when their day-end number is within range.
             if (!clearUnprinted)
@@ -1335,9 +1334,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Shipments(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjship] FROM [ICSHIPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjship] FROM [ICSHIPH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1424,9 +1422,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Adjustments(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjadj] FROM [ICADJH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjadj] FROM [ICADJH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1513,9 +1510,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Transfers(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjtran] FROM [ICTRANH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjtran] FROM [ICTRANH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1602,9 +1598,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_Assemblies(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjassm] FROM [ICASSMH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjassm] FROM [ICASSMH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -1691,9 +1686,8 @@ namespace LansaTra.FastClearHistory
 
         private bool ClearPostingJournals_InternalUsage(int thruDayEndNumber, bool clearUnprinted)
         {
-            string sqlStmtBase = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjintuse] FROM [ICINCAH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
+            string sqlStmt = string.Format("SELECT [DAYENDSEQ], [TRANSSEQ] INTO [#pjintuse] FROM [ICINCAH] WITH (NOLOCK) WHERE ([DAYENDSEQ] <= {0})", thruDayEndNumber);
 
-            string sqlStmt = sqlStmtBase;
             if (!clearUnprinted)
             {
                 sqlStmt += " AND ([PRINTED] != 0)";
@@ -2215,7 +2209,7 @@ namespace LansaTra.FastClearHistory
             if (ShouldClearTransactions)
             {
                 // transactions
-                List<string> tt = new List<string>
+                List<string> tables = new List<string>
                 {
                     "ICREEH", "ICREEHO", "ICREED", "ICREEDO", "ICREEDL", "ICREEDS",
                     "ICSHEH", "ICSHEHO", "ICSHED", "ICSHEDO", "ICSHEDL", "ICSHEDS",
@@ -2228,30 +2222,30 @@ namespace LansaTra.FastClearHistory
                     "ICXRECN", "ICXRECNL", "ICXRECNS",
                 };
 
-                tableNames.AddRange(tt);
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearTransactionHistory)
             {
-                List<string> tt = new List<string> { "ICHIST", "ICIVAL" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICHIST", "ICIVAL" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearTransactionStatistics)
             {
-                List<string> tt = new List<string> { "ICSTAT" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICSTAT" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSalesStatistics)
             {
-                List<string> tt = new List<string> { "ICSTATI" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICSTATI" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearPostingJournals)
             {
-                List<string> tt = new List<string>
+                List<string> tables = new List<string>
                 {
                     "ICRECPH", "ICRECHP", "ICRECPD", "ICRECDP",
                     "ICSHIPH", "ICSHPHP", "ICSHIPD", "ICSHPDP",
@@ -2261,37 +2255,37 @@ namespace LansaTra.FastClearHistory
                     "ICINCAH", "ICINCHP", "ICINCAD", "ICINCDP"
                 };
 
-                tableNames.AddRange(tt);
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearContractPrices)
             {
-                List<string> tt = new List<string> { "ICCUPR" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICCUPR" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSerialNumbers)
             {
-                List<string> tt = new List<string> { "ICXSER", "ICXSERO" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXSER", "ICXSERO" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearSerialHistory)
             {
-                List<string> tt = new List<string> { "ICXSHIS" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXSHIS" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearLotNumbers)
             {
-                List<string> tt = new List<string> { "ICXLOT", "ICXLOTO" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXLOT", "ICXLOTO" };
+                tableNames.AddRange(tables);
             }
 
             if (ShouldClearLotHistory)
             {
-                List<string> tt = new List<string> { "ICXLHIS" };
-                tableNames.AddRange(tt);
+                List<string> tables = new List<string> { "ICXLHIS" };
+                tableNames.AddRange(tables);
             }
 
             return tableNames;
