@@ -158,12 +158,12 @@ namespace LansaTra.FastClearHistory
           this.AutoScaleMode = AutoScaleMode.Font;
           this.ClientSize = new System.Drawing.Size(664, 692);
           this.Controls.Add(tabApps);
-          this.Controls.Add((Control) this.grpCopyRight);
-          this.Controls.Add((Control) this.btnViewLogs);
-          this.Controls.Add((Control) this.btnClose);
-          this.Controls.Add((Control) this.grpDatabase);
-          this.Controls.Add((Control) this.btnClearHistory);
-          this.Controls.Add((Control) this.menuStrip1);
+          this.Controls.Add(this.grpCopyRight);
+          this.Controls.Add(this.btnViewLogs);
+          this.Controls.Add(this.btnClose);
+          this.Controls.Add(this.grpDatabase);
+          this.Controls.Add(this.btnClearHistory);
+          this.Controls.Add(this.menuStrip1);
           this.Icon = (Icon) resources.GetObject("$this.Icon");
           this.MainMenuStrip = this.menuStrip1;
           this.Name = "Main";
