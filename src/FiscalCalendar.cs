@@ -84,17 +84,17 @@ namespace LansaTra.FastClearHistory
 		{
 			// Drops the time of day so a date late on the last day of a period still counts as
 			// inside it.
-			DateTime _date = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, 0);
+			DateTime dateOnly = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0, 0);
 			foreach (FiscalYear fy in _fiscal_years.Values)
 			{
 				// Checks the whole year span first, then finds the period; returns false and
 				// leaves both ref values untouched if no year or period contains the date.
-				if (_date >= fy.FirstDayOfPeriod(1) && _date <= fy.LastDayOfPeriod(fy.numPeriods))
+				if (dateOnly >= fy.FirstDayOfPeriod(1) && dateOnly <= fy.LastDayOfPeriod(fy.numPeriods))
 				{
 					fiscalYear = fy.year;
 					for (int p = 1; p <= fy.numPeriods; p++)
 					{
-						if (_date >= fy.FirstDayOfPeriod(p) && _date <= fy.LastDayOfPeriod(p))
+						if (dateOnly >= fy.FirstDayOfPeriod(p) && dateOnly <= fy.LastDayOfPeriod(p))
 						{
 							fiscalPeriod = p;
 							return true;
