@@ -615,9 +615,9 @@ namespace LansaTra.FastClearHistory
             {
                 // A null salesperson is passed when the first list entry is selected, so no
                 // salesperson bound is applied.
-                string spn = null;
+                string salespersonCode = null;
                 if (cbThruSalesperson.SelectedIndex > 0)
-                    spn = cbThruSalesperson.Text.Substring(0, cbThruSalesperson.Text.IndexOf('-')-1);
+                    salespersonCode = cbThruSalesperson.Text.Substring(0, cbThruSalesperson.Text.IndexOf('-')-1);
                 // The list index is cast straight to ClearByPeriod, so the order of the items in
                 // the list must match the enum's order. The log treats index 0 as year/period and
                 // index 1 as a date.
@@ -628,7 +628,7 @@ namespace LansaTra.FastClearHistory
                 _oech.SalespersonCommissionsDateThrough = dtOESalespersonCommissionThroughDate.Value;
                 _oech.SalespersonCommissionsThroughYear = tbOESalespersonCommissionThroughYear.Text;
                 _oech.SalespersonCommissionsThroughPeriod = tbOESalespersonCommissionThroughPeriod.Text;
-                _oech.ClearSalespersonCommissions(spn);
+                _oech.ClearSalespersonCommissions(salespersonCode);
             }
             // The "clear unprinted" flag here is OE's own checkbox, separate from the IC one.
             if (_oech.ShouldClearPostingJournals)
