@@ -160,10 +160,9 @@ namespace LansaTra.FastClearHistory
         private static string LogFile(this SqlCommand command)
         {
             var date = DateTime.Now;
-            var log = Path.Combine(
+            return Path.Combine(
                 Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                 $@"FastClearHistory_{command.Connection.Database}_{date.Year:D4}{date.Month:D2}{date.Day:D2}.SQL");
-            return log;
         }
 
         public static object LogExecuteScalar(this SqlCommand command)
