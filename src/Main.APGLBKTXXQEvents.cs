@@ -243,8 +243,8 @@ namespace LansaTra.FastClearHistory
             TextBox tb = (TextBox)sender;
 
             // The number is tested and padded trimmed.
-            string strFrom = tb.Text.Trim();
-            if (!Helper.IsValidNumber(strFrom))
+            string strThrough = tb.Text.Trim();
+            if (!Helper.IsValidNumber(strThrough))
             {
                 e.Cancel = true;
                 MessageBox.Show(@"Invalid input. You must enter a valid number.", Resources.MSG_TITLE_ERROR,
@@ -254,7 +254,7 @@ namespace LansaTra.FastClearHistory
             // After a valid entry the trimmed number is left-padded with zeros to its MaxLength.
             // With a MaxLength of 6, "42" becomes "000042", the same shape as the "000000" bounds
             // shown by fndGLDeletedAndPostedBatchesThrough_Click.
-            tb.Text = strFrom.PadLeft(tb.MaxLength, '0');
+            tb.Text = strThrough.PadLeft(tb.MaxLength, '0');
         }
 
         private void fndGLPrintedPostingJournalsThrough_Click(object sender, EventArgs e)
@@ -625,11 +625,11 @@ namespace LansaTra.FastClearHistory
             pic.Left = ctl.Left + ctl.Width + 1;
 
             // Center the control vertically.
-            int top = (ctl.Height - pic.Image.Height) / 2;
+            int offset = (ctl.Height - pic.Image.Height) / 2;
             // Integer division rounds the offset down. A 21-pixel control with a 16-pixel image
             // gives an offset of 2, and an image taller than the control gives a negative offset,
             // so the icon sits above the control's top.
-            pic.Top = ctl.Top + top;
+            pic.Top = ctl.Top + offset;
 
             // Writes the computed position to standard output as a designer-style Location
             // statement.
