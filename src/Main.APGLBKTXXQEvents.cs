@@ -85,12 +85,12 @@ namespace LansaTra.FastClearHistory
         /// text followed by the group box's text. Only the document check box is tested, so a click
         /// does nothing while it is unchecked, whatever the group box shows.
         /// </summary>
-        private static void ShowDocumentsCleared(CheckBox chkDocument, CheckBox chkBox, Control through,
+        private static void ShowDocumentsCleared(CheckBox chkDocument, CheckBox chkGroup, Control through,
             object from, object to)
         {
             if (!chkDocument.Checked)
                 return;
-            string name = chkDocument.Text + @" " + chkBox.Text;
+            string name = chkDocument.Text + @" " + chkGroup.Text;
             // The label text from `through` is placed between the bracketed bounds. The bounds are
             // formatted with their own ToString, and a null bound appears as an empty pair of
             // brackets.
