@@ -329,10 +329,10 @@ namespace LansaTra.FastClearHistory
 				cmd.Parameters.Clear();
 
 				// Delete from BKTRANH (Transaction header) if all lines have a purge date less than the through date parameter
-				var intTotalRefresh = cmd.LogExecuteNonQuery();
-				TotalHeadersCleared += intTotalRefresh;
-				TotalRecordsCleared += intTotalRefresh;
-				_log.AppendLine($"Number of BK Transaction cleared from BKTRANH:  {intTotalRefresh}");
+				var intRecordsDeleted = cmd.LogExecuteNonQuery();
+				TotalHeadersCleared += intRecordsDeleted;
+				TotalRecordsCleared += intRecordsDeleted;
+				_log.AppendLine($"Number of BK Transaction cleared from BKTRANH:  {intRecordsDeleted}");
 
 				// Delete from BKTRAND (Transaction lines) for those transaction that does not belong to BKTRANH
 				_meter.setMessage(sStart + " from table BKTRAND...");
@@ -346,9 +346,9 @@ namespace LansaTra.FastClearHistory
 							 + "WHERE [BKTRAND].[BANK]=[BKTRANH].[BANK] AND [BKTRAND].[SERIAL]=[BKTRANH].[SERIAL]"
 						 + ")";
 				cmd.Parameters.Clear();
-				intTotalRefresh = cmd.LogExecuteNonQuery();
-				TotalRecordsCleared += intTotalRefresh;
-				_log.AppendLine($"Number of BK Transaction cleared from BKTRAND:  {intTotalRefresh}");
+				intRecordsDeleted = cmd.LogExecuteNonQuery();
+				TotalRecordsCleared += intRecordsDeleted;
+				_log.AppendLine($"Number of BK Transaction cleared from BKTRAND:  {intRecordsDeleted}");
 
 				_meter.setMessage("Committing changes...");
 				tran.Commit();
@@ -413,19 +413,19 @@ namespace LansaTra.FastClearHistory
 				cmd.Parameters.Clear();
 				cmd.Parameters.AddWithValue("@fromsequence", 1);
 				cmd.Parameters.AddWithValue("@tosequence", Convert.ToInt32(sThroughSequence));
-				var intTotalRefresh = cmd.LogExecuteNonQuery();
-				TotalRecordsCleared += intTotalRefresh;
-				_log.AppendLine($"Number of BK Entries cleared from BKENTD through entry {dFromSequence} to {sThroughSequence}:  {intTotalRefresh}");
+				var intRecordsDeleted = cmd.LogExecuteNonQuery();
+				TotalRecordsCleared += intRecordsDeleted;
+				_log.AppendLine($"Number of BK Entries cleared from BKENTD through entry {dFromSequence} to {sThroughSequence}:  {intRecordsDeleted}");
 
 				_meter.setMessage(sStart + " from table BKENTH...");
 				cmd.CommandText = $"DELETE FROM [BKENTH] WHERE [SEQUENCENO] BETWEEN @fromsequence AND @tosequence AND [COMPLETED]={TRANSACTION_COMPLETED}";
 				cmd.Parameters.Clear();
 				cmd.Parameters.AddWithValue("@fromsequence", 1);
 				cmd.Parameters.AddWithValue("@tosequence", Convert.ToInt32(sThroughSequence));
-				intTotalRefresh = cmd.LogExecuteNonQuery();
-				TotalHeadersCleared += intTotalRefresh;
-				TotalRecordsCleared += intTotalRefresh;
-				_log.AppendLine($"Number of BK Entries cleared from BKENTH through entry {dFromSequence} to {sThroughSequence}:  {intTotalRefresh}");
+				intRecordsDeleted = cmd.LogExecuteNonQuery();
+				TotalHeadersCleared += intRecordsDeleted;
+				TotalRecordsCleared += intRecordsDeleted;
+				_log.AppendLine($"Number of BK Entries cleared from BKENTH through entry {dFromSequence} to {sThroughSequence}:  {intRecordsDeleted}");
 
 				_meter.setMessage("Committing changes...");
 				tran.Commit();
@@ -482,7 +482,7 @@ namespace LansaTra.FastClearHistory
 				cmd.Transaction = tran;
 				cmd.CommandTimeout = 0;
 
-				int intTotalRefresh;
+				int intRecordsDeleted;
 				// BKJERR is in every caller's list, but each DELETE is limited through BKJCTL to
 				// this POSTTYPE, so other journal types are not touched.
 				foreach (var sTable in sTables)
@@ -499,9 +499,9 @@ namespace LansaTra.FastClearHistory
 					cmd.Parameters.Clear();
 					cmd.Parameters.AddWithValue("@frompostingsequence", 1);
 					cmd.Parameters.AddWithValue("@topostingsequence", Convert.ToInt32(sThroughPostingSequence));
-					intTotalRefresh = cmd.LogExecuteNonQuery();
-					TotalRecordsCleared += intTotalRefresh;
-					_log.AppendLine($"Number of BK {sJournal} Posting Journals cleared from {sTable} through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}:  {intTotalRefresh}");
+					intRecordsDeleted = cmd.LogExecuteNonQuery();
+					TotalRecordsCleared += intRecordsDeleted;
+					_log.AppendLine($"Number of BK {sJournal} Posting Journals cleared from {sTable} through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}:  {intRecordsDeleted}");
 				}
 
 				_meter.setMessage(sStart + " from table BKJCTL...");
@@ -516,10 +516,10 @@ namespace LansaTra.FastClearHistory
 				cmd.Parameters.Clear();
 				cmd.Parameters.AddWithValue("@frompostingsequence", 1);
 				cmd.Parameters.AddWithValue("@topostingsequence", Convert.ToInt32(sThroughPostingSequence));
-				intTotalRefresh = cmd.LogExecuteNonQuery();
-				TotalHeadersCleared += intTotalRefresh;
-				TotalRecordsCleared += intTotalRefresh;
-				_log.AppendLine($"Number of BK {sJournal} Posting Journals cleared from BKJCTL through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}:  {intTotalRefresh}");
+				intRecordsDeleted = cmd.LogExecuteNonQuery();
+				TotalHeadersCleared += intRecordsDeleted;
+				TotalRecordsCleared += intRecordsDeleted;
+				_log.AppendLine($"Number of BK {sJournal} Posting Journals cleared from BKJCTL through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}:  {intRecordsDeleted}");
 
 				_meter.setMessage("Committing changes...");
 				tran.Commit();
