@@ -183,8 +183,8 @@ namespace LansaTra.FastClearHistory {
             try {
                 // Failures inside are logged and rolled back there and reported as false, so this
                 // catch only sees errors from logging or the meter.
-                if (ClearPostingJournalTables(sThroughPostingSequence, bIncludeUnprinted, out var retunedRecords))
-                    _log.AppendLine($"Number of GL Posting Journal records cleared through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}: {retunedRecords}");
+                if (ClearPostingJournalTables(sThroughPostingSequence, bIncludeUnprinted, out var returnedRecords))
+                    _log.AppendLine($"Number of GL Posting Journal records cleared through posting sequence {dFromPostingSequence} to {sThroughPostingSequence}: {returnedRecords}");
 
                 _meter.setMessage(sInformation + " completed.");
             } catch (Exception ex) {
@@ -280,18 +280,18 @@ Accpac ERP 5.6 Data Dictionary - GL Batch Control Master File: GLBCTL.ASC
                 cmd.CommandText = $"DELETE FROM [GLBCTL] WHERE [GLBCTL].[BATCHSTAT] IN ({GLBCTL_BATCHSTAT_Posted},{GLBCTL_BATCHSTAT_Deleted}) AND [GLBCTL].[BATCHID]<=@throughbatch";
                 cmd.Parameters.Clear();
                 cmd.Parameters.AddWithValue("@throughbatch", sThroughBatch);
-                var iBatchHeadderRecordsDeleted = cmd.LogExecuteNonQuery();
+                var iBatchHeaderRecordsDeleted = cmd.LogExecuteNonQuery();
 
-                iRecordsDeleted = iRecordsDeleted + iBatchHeadderRecordsDeleted;
-                TotalHeadersCleared = TotalHeadersCleared + iBatchHeadderRecordsDeleted;
-                TotalRecordsCleared = TotalRecordsCleared + iBatchHeadderRecordsDeleted;
+                iRecordsDeleted = iRecordsDeleted + iBatchHeaderRecordsDeleted;
+                TotalHeadersCleared = TotalHeadersCleared + iBatchHeaderRecordsDeleted;
+                TotalRecordsCleared = TotalRecordsCleared + iBatchHeaderRecordsDeleted;
                 #endregion
 
                 _meter.setMessage("Committing changes...");
                 transaction.Commit();
                 // The reported count is GLBCTL rows only, although iRecordsDeleted also sums the
                 // detail rows.
-                _log.AppendLine($"Number of GL Deleted and Posted Batches cleared through batch {sFromBatch} to {sThroughBatch}: {iBatchHeadderRecordsDeleted}");
+                _log.AppendLine($"Number of GL Deleted and Posted Batches cleared through batch {sFromBatch} to {sThroughBatch}: {iBatchHeaderRecordsDeleted}");
 
                 _meter.setMessage(sInformation + " completed.");
             } catch (Exception ex) {
