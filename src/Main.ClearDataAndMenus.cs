@@ -112,7 +112,7 @@ namespace LansaTra.FastClearHistory
 
             // When tax tracking is not selected the other tax fields are not copied, and the
             // clearer's total is returned as it stands.
-            if (!_txch.ShoulClearTaxTrackingInformation) return _txch.TotalRecordsCleared;
+            if (!_txch.ShouldClearTaxTrackingInformation) return _txch.TotalRecordsCleared;
 
             _txch.FromAuthority = tbTXTaxTackingInformationFromAuthority.Text;
             _txch.ToAuthority = tbTXTaxTrackingInformationToAuthority.Text;

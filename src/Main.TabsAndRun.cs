@@ -556,7 +556,7 @@ namespace LansaTra.FastClearHistory
             if (ClearTXHistory)
             {
                 _txch = new TXClearHistory(_databaseConnection, _company);
-                _txch.ShoulClearTaxTrackingInformation = chkTXClearTaxTrackingInformation.Checked;
+                _txch.ShouldClearTaxTrackingInformation = chkTXClearTaxTrackingInformation.Checked;
 
                 var txAffectedTables = _txch.GetAffectedTables();
                 triggerUsed |= tablesWithTriggers.Intersect(txAffectedTables).Any();

@@ -38,7 +38,7 @@ namespace LansaTra.FastClearHistory
         public DateTime DocumentDateThrough { get; set; }
         public string ThroughDocumentYear { get; set; }
         public string ThroughDocumentPeriod { get; set; }
-        public bool ShoulClearTaxTrackingInformation { get; set; }
+        public bool ShouldClearTaxTrackingInformation { get; set; }
 
         public void SetMeter(Meter meter)
         {
@@ -215,7 +215,7 @@ namespace LansaTra.FastClearHistory
         public List<string> GetAffectedTables()
         {
             var returnValue = new List<string>();
-            if (this.ShoulClearTaxTrackingInformation)
+            if (this.ShouldClearTaxTrackingInformation)
             {
                 returnValue.AddRange(TaxTrackingTables);
             }
