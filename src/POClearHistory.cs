@@ -37,7 +37,7 @@ namespace LansaTra.FastClearHistory
         /// group (RQNHSEQ, PORHSEQ, RCPHSEQ, INVHSEQ, CRNHSEQ or RETHSEQ), since each delete
         /// filters on it.
         /// </summary>
-        private List<string> PurchaseRequisionTables = new List<string> { "PORQNH1", "PORQNH2", "PORQNHO", "PORQNL", "PORQNLO", "PORQNC", "PORQNLV" };
+        private List<string> PurchaseRequisitionTables = new List<string> { "PORQNH1", "PORQNH2", "PORQNHO", "PORQNL", "PORQNLO", "PORQNC", "PORQNLV" };
         private List<string> PurchaseOrderTables = new List<string> { "POPORH1", "POPORH2", "POPORHO", "POPORL", "POPORLO", "POPORC", "POPORR", "POPORJ", "POPORN" };
         private List<string> ReceiptTables = new List<string> { "PORCPH1", "PORCPH2", "PORCPHO", "PORCPL", "PORCPLO", "PORCPLL", "PORCPLS", "PORCPLF", "PORCPC", "PORCPS", "PORCPSO", "PORCPV", "PORCPVO", "PORCPD", "PORCPR", "PORCPJ", "PORCPN", "PORCPU", "PORCPF" };
         private List<string> InvoiceTables = new List<string> { "POINVH1", "POINVH2", "POINVHO", "POINVL", "POINVLO", "POINVLL", "POINVLS", "POINVD", "POINVC", "POINVS", "POINVSO", "POINVR", "POINVP", "POINVJ", "POINVN", "POINVU", "POINVF" };
@@ -190,7 +190,7 @@ namespace LansaTra.FastClearHistory
                 cmd.Transaction = trans;
 
                 // go through the tables and delete the headers
-                foreach (string tableName in PurchaseRequisionTables)
+                foreach (string tableName in PurchaseRequisitionTables)
                 {
                     _meter.setMessage(string.Format("Clearing Requisitions from {0}...", tableName));
                     // TABLOCK takes a table lock for each delete. Other users of these tables wait
@@ -1092,7 +1092,7 @@ namespace LansaTra.FastClearHistory
             List<string> result = new List<string>();
             if (ShouldClearTransactionHistory)
             {
-                result.AddRange(PurchaseRequisionTables);
+                result.AddRange(PurchaseRequisitionTables);
                 result.AddRange(PurchaseOrderTables);
                 result.AddRange(ReceiptTables);
                 result.AddRange(InvoiceTables);
