@@ -43,9 +43,7 @@ namespace LansaTra.Helpers
             cryptoStream.FlushFinalBlock();
             cryptoStream.Close();
 
-            var encryptedText = Convert.ToBase64String(memoryStream.ToArray());
-
-            return (encryptedText);
+            return Convert.ToBase64String(memoryStream.ToArray());
         }
 
         public static string Decrypt(string encryptedText)
@@ -73,9 +71,7 @@ namespace LansaTra.Helpers
 
                 // Format the decrypted bytes to the original string
                 var utfEncoder = new UTF8Encoding();
-                string plainText = utfEncoder.GetString(memoryStream.ToArray());
-
-                return plainText;
+                return utfEncoder.GetString(memoryStream.ToArray());
             }
             catch
             {
