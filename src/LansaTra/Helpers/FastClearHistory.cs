@@ -292,27 +292,27 @@ namespace LansaTra.FastClearHistory
             var list = new List<ActiveApp>();
             SqlCommand dbQuery = conn.CreateCommand();
             dbQuery.CommandText = "select SELECTOR, PGMVER, DATALEVEL from CSAPP where SEQUENCE='00'and SELECTOR=PGMID order by SELECTOR";
-            SqlDataReader retVal = null;
+            SqlDataReader reader = null;
             try
             {
-                retVal = dbQuery.ExecuteReader();
-                if (retVal != null)
+                reader = dbQuery.ExecuteReader();
+                if (reader != null)
                 {
-                    while (retVal.Read())
+                    while (reader.Read())
                     {
                         var item = new ActiveApp();
-                        item.id = retVal.GetString(0);
-                        item.version = retVal.GetString(1);
-                        item.datalevel = retVal.GetInt16(2);
+                        item.id = reader.GetString(0);
+                        item.version = reader.GetString(1);
+                        item.datalevel = reader.GetInt16(2);
                         list.Add(item);
                     }
                 }
             }
             finally
             {
-                if (retVal != null)
+                if (reader != null)
                 {
-                    retVal.Close();
+                    reader.Close();
                 }
             }
             return list;
